@@ -1,0 +1,72 @@
+namespace valratia.plugin.net.bridge.UI
+{
+    /// <summary>
+    /// WPFBorder
+    /// </summary>
+    public class WPFBorder
+    {
+        /// <summary>
+        /// m_v8
+        /// </summary>
+        protected V8 m_v8;
+
+        /// <summary>
+        /// Create
+        /// </summary>
+        public static V8ObjectImp Create(V8 v8)
+        {
+            System.Windows.Controls.Border b = new System.Windows.Controls.Border();
+            var o = new V8ObjectImp(v8, b);
+            new WPFFrameworkElement<System.Windows.Controls.Border>(o, b, v8);
+            o.Property("borderBrush", () =>
+            {
+                return WPFBrush.MakeBrush(b.BorderBrush, v8);
+            }, (object val) =>
+            {
+                b.BorderBrush = WPFBrush.MakeBrush(val);
+            });
+            o.Property("background", () =>
+            {
+                return WPFBrush.MakeBrush(b.Background, v8);
+            }, (object val) =>
+            {
+                b.Background = WPFBrush.MakeBrush(val);
+            });
+            Property.Thickness.Attach(o, new Property.Accessor<System.Windows.Thickness>(b, "Padding"), "padding", v8);
+            Property.Thickness.Attach(o, new Property.Accessor<System.Windows.Thickness>(b, "BorderThickness"), "borderThickness", v8);
+            Property.CornerRadius.Attach(o, new Property.Accessor<System.Windows.CornerRadius>(b, "CornerRadius"), "cornerRadius", v8);
+            // Returns the child's attached script object when it has one, so scripts keep seeing
+            // the same wrapper. Otherwise a new wrapper is made on each read. Returns null when
+            // there is no child.
+            o.Property("child", () =>
+            {
+                if (b.Child != null)
+                {
+                    var r0 = V8ObjectAttached.Get(b.Child);
+                    if (r0 == null)
+                    {
+                        r0 = new V8ObjectImp(v8, b.Child);
+                    }
+                    return r0;
+                }
+                return null;
+            }, (object c) =>
+            {
+                // Null leaves Child unchanged. A value that is not a wrapped UIElement fails a
+                // cast, and that failure is swallowed, so Child also stays as it was.
+                try
+                {
+                    V8ObjectImp y = (V8ObjectImp)c;
+                    if (y != null)
+                    {
+                        b.Child = (System.Windows.UIElement)y.GetHolder();
+                    }
+                }
+                catch (System.Exception)
+                {
+                }
+            });
+            return o;
+        }
+    }
+}

@@ -1,0 +1,134 @@
+namespace valratia.plugin.net.bridge.UI
+{
+    /// <summary>
+    /// WPFBrush
+    /// </summary>
+    public class WPFBrush
+    {
+        /// <summary>
+        /// WPFBrush
+        /// </summary>
+        public WPFBrush(V8ObjectImp o, System.Windows.Media.Brush e, V8 v8)
+        {
+            o.Property("opacity", () =>
+            {
+                return e.Opacity;
+            }, (object op) =>
+            {
+                e.Opacity = System.Convert.ToDouble(op);
+            });
+        }
+
+        /// <summary>
+        /// MakeBrush
+        /// </summary>
+        public static System.Windows.Media.Brush MakeBrush(object b)
+        {
+            // A wrapped brush gives back the Brush it holds, and null gives null. Any other value
+            // makes the cast throw and is parsed as a colour string, such as "Red" or "#FF0000".
+            // An unparsable string throws from the converter.
+            try
+            {
+                V8ObjectImp r0 = (V8ObjectImp)b;
+                if (r0 != null)
+                {
+                    return (System.Windows.Media.Brush)r0.GetHolder();
+                }
+            }
+            catch (System.Exception)
+            {
+                return new System.Windows.Media.SolidColorBrush((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(b.ToString()));
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// MakeBrush
+        /// </summary>
+        public static V8ObjectImp MakeBrush(System.Windows.Media.Brush br, V8 v8)
+        {
+            // Reuses the script object already attached to the brush, so repeated reads return the
+            // same wrapper. A new wrapper is created only when none is attached.
+            V8ObjectImp r0 = V8ObjectAttached.Get(br);
+            if (r0 == null)
+            {
+                r0 = new V8ObjectImp(v8, br);
+            }
+            return r0;
+        }
+
+        /// <summary>
+        /// Solid
+        /// </summary>
+        public static V8ObjectImp Solid(object c, V8 v8)
+        {
+            System.Windows.Media.SolidColorBrush b = new System.Windows.Media.SolidColorBrush();
+            var o = new V8ObjectImp(v8, b);
+            new WPFBrush(o, b, v8);
+            // A null colour leaves the brush with its default colour.
+            if (c != null)
+            {
+                b.Color = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(c.ToString());
+            }
+            o.Property("color", () =>
+            {
+                // Color.ToString gives the #AARRGGBB form, so opaque red reads back as
+                // "#FFFF0000".
+                return b.Color.ToString();
+            }, (object cl) =>
+            {
+                b.Color = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(cl.ToString());
+            });
+            return o;
+        }
+
+        /// <summary>
+        /// Image
+        /// </summary>
+        public static V8ObjectImp Image(object img, V8 v8)
+        {
+            System.Windows.Media.ImageBrush ib = new System.Windows.Media.ImageBrush();
+            var o = new V8ObjectImp(v8, ib);
+            new WPFBrush(o, ib, v8);
+            // When img wraps an Image control, its Source is copied and a fresh wrapper for ib is
+            // returned. That wrapper has only the opacity member, not the image and uri members
+            // below.
+            V8ObjectImp r0 = (V8ObjectImp)img;
+            if (r0 != null)
+            {
+                System.Windows.Controls.Image r;
+                if ((r = (System.Windows.Controls.Image)r0.GetHolder()) != null)
+                {
+                    ib.ImageSource = r.Source;
+                    return new V8ObjectImp(v8, ib);
+                }
+            }
+
+            o.Property("image", () =>
+            {
+                return ib.ImageSource.ToString();
+            }, (object i) =>
+            {
+                V8ObjectImp r1 = (V8ObjectImp)i;
+                if (r1 != null)
+                {
+                    System.Windows.Controls.Image r1i;
+                    if ((r1i = (System.Windows.Controls.Image)r1.GetHolder()) != null)
+                    {
+                        ib.ImageSource = r1i.Source;
+                    }
+                }
+            });
+            o.Property("uri", () =>
+            {
+                return ib.ImageSource.ToString();
+            }, (object u) =>
+            {
+                // The single-argument Uri constructor requires an absolute URI. A relative path
+                // throws UriFormatException.
+                ib.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(u.ToString()));
+            });
+            return o;
+        }
+    }
+}

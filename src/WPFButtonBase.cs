@@ -1,0 +1,50 @@
+namespace valratia.plugin.net.bridge.UI
+{
+    /// <summary>
+    /// WPFButtonBase
+    /// </summary>
+    public class WPFButtonBase<T> where T : System.Windows.Controls.Primitives.ButtonBase
+    {
+        /// <summary>
+        /// WPFButtonBase
+        /// </summary>
+        public WPFButtonBase(V8ObjectImp obj, T e, V8 v8)
+        {
+            obj.Property("command", () =>
+            {
+                if (e.Command != null)
+                {
+                    V8ObjectImp r0 = V8ObjectAttached.Get((System.Windows.DependencyObject)e.Content);
+                    if (r0 == null)
+                    {
+                        r0 = new V8ObjectImp(v8, e.Content);
+                    }
+                    return r0;
+                }
+                return null;
+            }, (object c) =>
+            {
+                // A wrapped command object is assigned to Command. If a cast fails, the value is
+                // stored as Content instead. Null leaves Command unchanged.
+                try
+                {
+                    V8ObjectImp ii = (V8ObjectImp)c;
+                    if (ii != null)
+                    {
+                        e.Command = (System.Windows.Input.ICommand)ii.GetHolder();
+                    }
+                }
+                catch (System.Exception)
+                {
+                    e.Content = c;
+                }
+            });
+            // Every click calls the script's clicked method with no arguments. Its return value is
+            // ignored.
+            e.Click += new System.Windows.RoutedEventHandler((System.Object sender, System.Windows.RoutedEventArgs ev) =>
+            {
+                obj.CallMethod("clicked", null);
+            });
+        }
+    }
+}

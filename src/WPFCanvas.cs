@@ -1,0 +1,100 @@
+namespace valratia.plugin.net.bridge.UI
+{
+    /// <summary>
+    /// WPFCanvas
+    /// </summary>
+    public class WPFCanvas
+    {
+        /// <summary>
+        /// m_v8
+        /// </summary>
+        protected V8 m_v8;
+
+        /// <summary>
+        /// Create
+        /// </summary>
+        public static V8ObjectImp Create(V8 v8)
+        {
+            // A canvas gets only the framework element and panel members. Child positions are set
+            // through the static SetTop, SetBottom, SetLeft and SetRight helpers.
+            System.Windows.Controls.Canvas cv = new System.Windows.Controls.Canvas();
+            var o = new V8ObjectImp(v8, cv);
+            new WPFFrameworkElement<System.Windows.Controls.Canvas>(o, cv, v8);
+            new WPFPanel<System.Windows.Controls.Canvas>(o, cv, v8);
+            return o;
+        }
+
+        /// <summary>
+        /// SetTop
+        /// </summary>
+        public static object SetTop(object c, object n)
+        {
+            // c must be a wrapped UIElement, and null is ignored. n goes through Convert.ToInt32,
+            // which rounds to even: 10.6 gives 11, and 10.5 gives 10. Always returns null.
+            V8ObjectImp r0 = (V8ObjectImp)c;
+            if (r0 != null)
+            {
+                System.Windows.UIElement r1 = (System.Windows.UIElement)r0.GetHolder();
+                if (r1 != null)
+                {
+                    System.Windows.Controls.Canvas.SetTop(r1, System.Convert.ToInt32(n));
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// SetBottom
+        /// </summary>
+        public static object SetBottom(object c, object n)
+        {
+            // Same rules as SetTop, applied to the bottom offset.
+            V8ObjectImp r0 = (V8ObjectImp)c;
+            if (r0 != null)
+            {
+                System.Windows.UIElement r1 = (System.Windows.UIElement)r0.GetHolder();
+                if (r1 != null)
+                {
+                    System.Windows.Controls.Canvas.SetBottom(r1, System.Convert.ToInt32(n));
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// SetLeft
+        /// </summary>
+        public static object SetLeft(object c, object n)
+        {
+            // Same rules as SetTop, applied to the left offset.
+            V8ObjectImp r0 = (V8ObjectImp)c;
+            if (r0 != null)
+            {
+                System.Windows.UIElement r1 = (System.Windows.UIElement)r0.GetHolder();
+                if (r1 != null)
+                {
+                    System.Windows.Controls.Canvas.SetLeft(r1, System.Convert.ToInt32(n));
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// SetRight
+        /// </summary>
+        public static object SetRight(object c, object n)
+        {
+            // Same rules as SetTop, applied to the right offset.
+            V8ObjectImp r0 = (V8ObjectImp)c;
+            if (r0 != null)
+            {
+                System.Windows.UIElement r1 = (System.Windows.UIElement)r0.GetHolder();
+                if (r1 != null)
+                {
+                    System.Windows.Controls.Canvas.SetRight(r1, System.Convert.ToInt32(n));
+                }
+            }
+            return null;
+        }
+    }
+}

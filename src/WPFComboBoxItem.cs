@@ -1,0 +1,28 @@
+namespace valratia.plugin.net.bridge.UI
+{
+    /// <summary>
+    /// WPFComboBoxItem
+    /// </summary>
+    public class WPFComboBoxItem
+    {
+        /// <summary>
+        /// m_v8
+        /// </summary>
+        protected V8 m_v8;
+
+        /// <summary>
+        /// Create
+        /// </summary>
+        public static V8ObjectImp Create(V8 v8)
+        {
+            // An item gets only the framework element, control and content members. Its content
+            // can be a wrapped element or a plain value.
+            System.Windows.Controls.ComboBoxItem cb = new System.Windows.Controls.ComboBoxItem();
+            var o = new V8ObjectImp(v8, cb);
+            new WPFFrameworkElement<System.Windows.Controls.ComboBoxItem>(o, cb, v8);
+            new WPFControl<System.Windows.Controls.ComboBoxItem>(o, cb, v8);
+            new WPFContentControl<System.Windows.Controls.ComboBoxItem>(o, cb, v8);
+            return o;
+        }
+    }
+}

@@ -1,0 +1,142 @@
+namespace valratia.plugin.net.bridge.UI
+{
+    /// <summary>
+    /// WPFContextMenu
+    /// </summary>
+    public class WPFContextMenu
+    {
+        /// <summary>
+        /// m_v8
+        /// </summary>
+        protected V8 m_v8;
+
+        /// <summary>
+        /// Create
+        /// </summary>
+        public static V8ObjectImp Create(V8 v8)
+        {
+            // A context menu is an items control, so its entries are added through the items
+            // members.
+            System.Windows.Controls.ContextMenu cb = new System.Windows.Controls.ContextMenu();
+            var o = new V8ObjectImp(v8, cb);
+            new WPFFrameworkElement<System.Windows.Controls.ContextMenu>(o, cb, v8);
+            new WPFControl<System.Windows.Controls.ContextMenu>(o, cb, v8);
+            new WPFItemsControl<System.Windows.Controls.ContextMenu>(o, cb, v8);
+            // Setting "opened" to true shows the menu at its placement, and false closes it.
+            o.Property("opened", () =>
+            {
+                return cb.IsOpen;
+            }, (object e) =>
+            {
+                cb.IsOpen = System.Convert.ToBoolean(e);
+            });
+            // Every PlacementMode maps to a lowercase script name. The getter and setter use the
+            // same names, so a value that was read can be written back unchanged.
+            o.Property("placement", () =>
+            {
+                switch (cb.Placement)
+                {
+                    case System.Windows.Controls.Primitives.PlacementMode.Absolute:
+                        return "absolute";
+                    case System.Windows.Controls.Primitives.PlacementMode.Relative:
+                        return "relative";
+                    case System.Windows.Controls.Primitives.PlacementMode.Bottom:
+                        return "bottom";
+                    case System.Windows.Controls.Primitives.PlacementMode.Center:
+                        return "center";
+                    case System.Windows.Controls.Primitives.PlacementMode.Right:
+                        return "right";
+                    case System.Windows.Controls.Primitives.PlacementMode.AbsolutePoint:
+                        return "absolutePoint";
+                    case System.Windows.Controls.Primitives.PlacementMode.RelativePoint:
+                        return "relativePoint";
+                    case System.Windows.Controls.Primitives.PlacementMode.Mouse:
+                        return "mouse";
+                    case System.Windows.Controls.Primitives.PlacementMode.MousePoint:
+                        return "mousePoint";
+                    case System.Windows.Controls.Primitives.PlacementMode.Left:
+                        return "left";
+                    case System.Windows.Controls.Primitives.PlacementMode.Top:
+                        return "top";
+                    case System.Windows.Controls.Primitives.PlacementMode.Custom:
+                        return "custom";
+                    // "unknown" is returned for any value outside the listed modes.
+                    default:
+                        return "unknown";
+                }
+            }, (object p) =>
+            {
+                // Names are matched case-sensitively. An unrecognised name such as "Bottom" leaves
+                // the current placement as it was.
+                switch (p.ToString())
+                {
+                    case "absolute":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Absolute;
+                        break;
+                    case "relative":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Relative;
+                        break;
+                    case "bottom":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Bottom;
+                        break;
+                    case "center":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Center;
+                        break;
+                    case "right":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Right;
+                        break;
+                    case "absolutePoint":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.AbsolutePoint;
+                        break;
+                    case "relativePoint":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.RelativePoint;
+                        break;
+                    case "mouse":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Mouse;
+                        break;
+                    case "mousePoint":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.MousePoint;
+                        break;
+                    case "left":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Left;
+                        break;
+                    case "top":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Top;
+                        break;
+                    case "custom":
+                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Custom;
+                        break;
+                    default:
+                        break;
+                }
+            });
+            // Reading returns the target's attached script object, or a new wrapper around it.
+            o.Property("target", () =>
+            {
+                V8ObjectImp r0 = V8ObjectAttached.Get(cb.PlacementTarget);
+                if (r0 == null)
+                {
+                    r0 = new V8ObjectImp(v8, cb.PlacementTarget);
+                }
+                return r0;
+            }, (object t) =>
+            {
+                // A wrapped UIElement becomes the target, and null leaves the target unchanged. If
+                // the wrapper cast fails, the raw value is cast to UIElement directly.
+                try
+                {
+                    V8ObjectImp r0 = (V8ObjectImp)t;
+                    if (r0 != null)
+                    {
+                        cb.PlacementTarget = (System.Windows.UIElement)r0.GetHolder();
+                    }
+                }
+                catch (System.Exception)
+                {
+                    cb.PlacementTarget = (System.Windows.UIElement)t;
+                }
+            });
+            return o;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using Microsoft.ClearScript;
+
+namespace valratia.plugin.net.bridge.UI
+{
+    public class WPFDispatcherFrame
+    {
+        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        {
+            // true lets the frame end when the dispatcher is asked to shut down.
+            DispatcherFrame frame = new DispatcherFrame(true);
+
+            V8ObjectImp img = new V8ObjectImp(v8, frame);
+            img.Property("continue",
+                new V8ObjectImp.getter(() => { return frame.Continue; }),
+                new V8ObjectImp.setter((object c) => { frame.Continue = Convert.ToBoolean(c); }));
+            // Run blocks inside a nested message loop until "continue" is set to false by code
+            // running within that loop.
+            img.Method("Run",
+                new V8ObjectImp.method_m0(() =>
+                {
+                    Dispatcher.PushFrame(frame);
+                    return null;
+                }));
+
+            return img;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using Microsoft.ClearScript;
+
+namespace valratia.plugin.net.bridge.UI
+{
+    /// <summary>
+    /// Floater content is flowed beside the main text of a FlowDocument.
+    /// </summary>
+    public class WPFFloater
+    {
+        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        {
+            Floater floater = new Floater();
+
+            V8ObjectImp img = new V8ObjectImp(v8, floater);
+            new WPFTextElement<Floater>(img, floater, v8);
+            new WPFContentElement<Floater>(img, floater, v8);
+            new WPFAnchoredBlock<Floater>(img, floater, v8);
+            new WPFFrameworkContentElement<Floater>(img, floater, v8);
+            new WPFInline<Floater>(img, floater, v8);
+
+            // The property name is passed as a string, so the compiler will not catch a rename.
+            UI.Property.HorizontalAlignment.Attach(img,
+                new UI.Property.Accessor<HorizontalAlignment>(floater, "HorizontalAlignment"),
+                "horizontalAlignment");
+
+            return img;
+        }
+    }
+}

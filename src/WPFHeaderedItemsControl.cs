@@ -1,0 +1,46 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.ClearScript;
+
+namespace valratia.plugin.net.bridge.UI
+{
+    public class WPFHeaderedItemsControl<T> where T : HeaderedItemsControl
+    {
+        public WPFHeaderedItemsControl(V8ObjectImp o, T e, Microsoft.ClearScript.V8.V8 v8)
+        {
+            // Header access for any HeaderedItemsControl, such as a menu or tree item.
+            o.Property("header",
+                new V8ObjectImp.getter(() =>
+                {
+                    // Returns the existing wrapper of the header object, or a new one built around
+                    // it.
+                    DependencyObject dp = (DependencyObject)e.Header;
+                    V8ObjectImp img = V8ObjectAttached.Get(dp);
+                    if (img == null)
+                    {
+                        img = new V8ObjectImp(v8, dp);
+                    }
+
+                    return img;
+                }),
+                new V8ObjectImp.setter((object t) =>
+                {
+                    // A wrapper is unwrapped to its held object, and any other value is stored as
+                    // given. Null leaves the header unchanged.
+                    try
+                    {
+                        V8ObjectImp img = (V8ObjectImp)t;
+                        if (img != null)
+                        {
+                            e.Header = img.GetHolder();
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        e.Header = t;
+                    }
+                }));
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace valratia.plugin.net.bridge.UI
+{
+    /// <summary>
+    /// WPFMenuItem
+    /// </summary>
+    public class WPFMenuItem
+    {
+        /// <summary>
+        /// m_v8
+        /// </summary>
+        protected V8 m_v8;
+
+        /// <summary>
+        /// Create
+        /// </summary>
+        public static V8ObjectImp Create(V8 v8)
+        {
+            System.Windows.Controls.MenuItem cb = new System.Windows.Controls.MenuItem();
+            var o = new V8ObjectImp(v8, cb);
+            new WPFFrameworkElement<System.Windows.Controls.MenuItem>(o, cb, v8);
+            new WPFControl<System.Windows.Controls.MenuItem>(o, cb, v8);
+            new WPFItemsControl<System.Windows.Controls.MenuItem>(o, cb, v8);
+            // Each click calls the script's clicked method with no arguments. Handled is not set,
+            // so the routed event keeps bubbling to parent items.
+            cb.Click += new System.Windows.RoutedEventHandler((System.Object sender, System.Windows.RoutedEventArgs e) =>
+            {
+                o.CallMethod("clicked", null);
+            });
+            return o;
+        }
+    }
+}
