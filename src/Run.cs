@@ -1,7 +1,6 @@
 using System;
 using valratia.plugin.net.bridge.UI.Property;
 using System.Windows.Documents;
-using V8.Net;
 
 namespace valratia.plugin.net.bridge.UI
 {

@@ -2,7 +2,6 @@ using System;
 using valratia.plugin.net.bridge.UI.Property;
 using System.Windows.Documents;
 using System.Windows;
-using V8.Net;
 
 namespace valratia.plugin.net.bridge.UI
 {

@@ -90,9 +90,8 @@ namespace valratia.plugin.net.bridge.UI
             System.Windows.Media.ImageBrush ib = new System.Windows.Media.ImageBrush();
             var o = new V8ObjectImp(v8, ib);
             new WPFBrush(o, ib, v8);
-            // When img wraps an Image control, its Source is copied and a fresh wrapper for ib is
-            // returned. That wrapper has only the opacity member, not the image and uri members
-            // below.
+            // When img wraps an Image control, its Source is copied and the brush's wrapper is
+            // returned with only the opacity member, not the image and uri members below.
             V8ObjectImp r0 = (V8ObjectImp)img;
             if (r0 != null)
             {
@@ -100,7 +99,7 @@ namespace valratia.plugin.net.bridge.UI
                 if ((r = (System.Windows.Controls.Image)r0.GetHolder()) != null)
                 {
                     ib.ImageSource = r.Source;
-                    return new V8ObjectImp(v8, ib);
+                    return o;
                 }
             }
 

@@ -13,7 +13,7 @@ namespace valratia.plugin.net.bridge.UI
         /// The flat style is read once, from the s_flatStyle resource of a WPFFlatButton created
         /// when this class is first used.
         /// </summary>
-        private static System.Windows.Style m_flat_style = (System.Windows.Style)new global::UI.WPFFlatButton().Resources["s_flatStyle"];
+        private static System.Windows.Style m_flat_style = (System.Windows.Style)new WPFFlatButton().Resources["s_flatStyle"];
         private static System.Windows.Style m_default_style = null;
 
         /// <summary>

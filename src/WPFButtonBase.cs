@@ -14,18 +14,13 @@ namespace valratia.plugin.net.bridge.UI
             {
                 if (e.Command != null)
                 {
-                    V8ObjectImp r0 = V8ObjectAttached.Get((System.Windows.DependencyObject)e.Content);
-                    if (r0 == null)
-                    {
-                        r0 = new V8ObjectImp(v8, e.Content);
-                    }
-                    return r0;
+                    return new V8ObjectImp(v8, e.Command);
                 }
                 return null;
             }, (object c) =>
             {
-                // A wrapped command object is assigned to Command. If a cast fails, the value is
-                // stored as Content instead. Null leaves Command unchanged.
+                // A wrapped command object is assigned to Command. If a cast fails, the value itself
+                // is taken as the command. Null leaves Command unchanged.
                 try
                 {
                     V8ObjectImp ii = (V8ObjectImp)c;
@@ -36,7 +31,7 @@ namespace valratia.plugin.net.bridge.UI
                 }
                 catch (System.Exception)
                 {
-                    e.Content = c;
+                    e.Command = (System.Windows.Input.ICommand)c;
                 }
             });
             // Every click calls the script's clicked method with no arguments. Its return value is

@@ -2,13 +2,12 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Microsoft.ClearScript;
 
 namespace valratia.plugin.net.bridge.UI
 {
     public class WPFDispatcherFrame
     {
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             // true lets the frame end when the dispatcher is asked to shut down.
             DispatcherFrame frame = new DispatcherFrame(true);

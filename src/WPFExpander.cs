@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.ClearScript;
 
 namespace valratia.plugin.net.bridge.UI
 {
@@ -11,7 +10,7 @@ namespace valratia.plugin.net.bridge.UI
     /// </summary>
     public class WPFExpander
     {
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             Expander ex = new Expander();
             V8ObjectImp img = new V8ObjectImp(v8, ex);

@@ -46,7 +46,7 @@ namespace valratia.plugin.net.bridge.UI
         /// A plain Button with the shared flat style. "default" makes it respond to Enter and
         /// "cancel" to Escape.
         /// </summary>
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             Button btn = new Button();
             btn.Style = m_style;

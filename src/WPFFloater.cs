@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Microsoft.ClearScript;
 
 namespace valratia.plugin.net.bridge.UI
 {
@@ -10,7 +9,7 @@ namespace valratia.plugin.net.bridge.UI
     /// </summary>
     public class WPFFloater
     {
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             Floater floater = new Floater();
 

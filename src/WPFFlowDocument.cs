@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
-using Microsoft.ClearScript;
 
 namespace valratia.plugin.net.bridge.UI
 {
@@ -12,9 +11,9 @@ namespace valratia.plugin.net.bridge.UI
     /// </summary>
     public class WPFFlowDocument
     {
-        protected Microsoft.ClearScript.V8.V8 m_v8;
+        protected V8 m_v8;
 
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             FlowDocument doc = new FlowDocument();
 
@@ -72,9 +71,9 @@ namespace valratia.plugin.net.bridge.UI
     /// </summary>
     public class WPFFlowDocumentScrollViewer
     {
-        protected Microsoft.ClearScript.V8.V8 m_v8;
+        protected V8 m_v8;
 
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             FlowDocumentScrollViewer scrollViewer = new FlowDocumentScrollViewer();
 

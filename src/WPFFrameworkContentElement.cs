@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Microsoft.ClearScript;
 
 namespace valratia.plugin.net.bridge.UI
 {
@@ -11,7 +10,7 @@ namespace valratia.plugin.net.bridge.UI
     /// </summary>
     public class WPFFrameworkContentElement<T> where T : FrameworkContentElement
     {
-        public WPFFrameworkContentElement(V8ObjectImp o, T e, Microsoft.ClearScript.V8.V8 v8)
+        public WPFFrameworkContentElement(V8ObjectImp o, T e, V8 v8)
         {
             // Returns the existing wrapper of the tooltip object, or a new one built around it.
             o.Property("tooltip",

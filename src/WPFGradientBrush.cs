@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Microsoft.ClearScript;
 
 namespace valratia.plugin.net.bridge.UI
 {
@@ -12,7 +11,7 @@ namespace valratia.plugin.net.bridge.UI
     /// </summary>
     public class WPFGradientBrush<T> where T : GradientBrush
     {
-        public WPFGradientBrush(V8ObjectImp o, T e, Microsoft.ClearScript.V8.V8 v8)
+        public WPFGradientBrush(V8ObjectImp o, T e, V8 v8)
         {
             new WPFBrush(o, e, v8);
 
@@ -119,7 +118,7 @@ namespace valratia.plugin.net.bridge.UI
     /// </summary>
     class WPFLinearGradientBrush
     {
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             LinearGradientBrush lgb = new LinearGradientBrush();
             V8ObjectImp img = new V8ObjectImp(v8, lgb);
@@ -141,7 +140,7 @@ namespace valratia.plugin.net.bridge.UI
     /// </summary>
     class WPFRadialGradientBrush
     {
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             RadialGradientBrush gradient = new RadialGradientBrush();
             V8ObjectImp img = new V8ObjectImp(v8, gradient);
@@ -169,7 +168,7 @@ namespace valratia.plugin.net.bridge.UI
 
     class WPFGradientStop
     {
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             GradientStop stop = new GradientStop();
             V8ObjectImp img = new V8ObjectImp(v8, stop);

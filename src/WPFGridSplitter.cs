@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Microsoft.ClearScript;
 
 namespace valratia.plugin.net.bridge.UI
 {
@@ -8,9 +7,9 @@ namespace valratia.plugin.net.bridge.UI
     /// </summary>
     public class WPFGridSplitter
     {
-        protected Microsoft.ClearScript.V8.V8 m_v8;
+        protected V8 m_v8;
 
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             GridSplitter splitter = new GridSplitter();
             V8ObjectImp img = new V8ObjectImp(v8, splitter);

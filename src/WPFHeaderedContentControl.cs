@@ -1,13 +1,12 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.ClearScript;
 
 namespace valratia.plugin.net.bridge.UI
 {
     public class WPFHeaderedContentControl<T> where T : HeaderedContentControl
     {
-        public WPFHeaderedContentControl(V8ObjectImp o, T e, Microsoft.ClearScript.V8.V8 v8)
+        public WPFHeaderedContentControl(V8ObjectImp o, T e, V8 v8)
         {
             // Header access for any HeaderedContentControl, such as an Expander.
             o.Property("header",

@@ -1,13 +1,12 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.ClearScript;
 
 namespace valratia.plugin.net.bridge.UI
 {
     public class WPFHeaderedItemsControl<T> where T : HeaderedItemsControl
     {
-        public WPFHeaderedItemsControl(V8ObjectImp o, T e, Microsoft.ClearScript.V8.V8 v8)
+        public WPFHeaderedItemsControl(V8ObjectImp o, T e, V8 v8)
         {
             // Header access for any HeaderedItemsControl, such as a menu or tree item.
             o.Property("header",

@@ -3,14 +3,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Navigation;
-using Microsoft.ClearScript;
-using Microsoft.ClearScript.V8;
 
 namespace valratia.plugin.net.bridge.UI
 {
     public class WPFHyperlink
     {
-        protected Microsoft.ClearScript.V8.V8 m_v8;
+        protected V8 m_v8;
         /// <summary>
         /// Taken from the same XAML resources as the flat button. Constructing a WPFFlatButton here
         /// also runs that class's own static setup.
@@ -21,7 +19,7 @@ namespace valratia.plugin.net.bridge.UI
         /// </summary>
         private static Style m_default_style = null;
 
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             Hyperlink hyper = new Hyperlink();
             V8ObjectImp img = new V8ObjectImp(v8, hyper);

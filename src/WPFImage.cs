@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Microsoft.ClearScript;
 
 using System.Windows.Media.Imaging;
 
@@ -13,9 +12,9 @@ namespace valratia.plugin.net.bridge.UI
     /// </summary>
     public class WPFImage
     {
-        protected Microsoft.ClearScript.V8.V8 m_v8;
+        protected V8 m_v8;
 
-        public static V8ObjectImp Create(Microsoft.ClearScript.V8.V8 v8)
+        public static V8ObjectImp Create(V8 v8)
         {
             System.Windows.Controls.Image img = new System.Windows.Controls.Image();
             V8ObjectImp obj = new V8ObjectImp(v8, img);

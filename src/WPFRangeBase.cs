@@ -19,7 +19,7 @@ namespace valratia.plugin.net.bridge.UI {
             // Every value change, including one made by a script setter, calls the script method
             // "changed" with the new value.
             e.ValueChanged += delegate(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> val) {
-                o.CallMethod("changed", val.NewValue);
+                o.CallMethod("changed", new object[] { val.NewValue });
             };
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using valratia.plugin.net.bridge.UI.Property;
 using System.Windows.Controls;
-using V8.Net;
 
 namespace valratia.plugin.net.bridge.UI
 {
@@ -115,7 +114,7 @@ namespace valratia.plugin.net.bridge.UI
 
 						System.Windows.Navigation.RequestNavigateEventArgs e = (System.Windows.Navigation.RequestNavigateEventArgs)ev;
 
-						obj.CallMethod("clicked", e.Uri.ToString(), e.Target);
+						obj.CallMethod("clicked", new object[] { e.Uri.ToString(), e.Target });
 					}
 
 				}));

@@ -1,7 +1,6 @@
 using System;
 using valratia.plugin.net.bridge.UI.Property;
 using System.Windows.Controls;
-using V8.Net;
 using System.Windows;
 
 namespace valratia.plugin.net.bridge.UI

@@ -1,7 +1,6 @@
 using System;
 using valratia.plugin.net.bridge.UI.Property;
 using System.Windows.Media;
-using V8.Net;
 
 namespace valratia.plugin.net.bridge.UI
 {
@@ -66,8 +65,7 @@ namespace valratia.plugin.net.bridge.UI
 
 			Property.PenLineJoin.Attach (o, new Accessor<System.Windows.Media.PenLineJoin> (e, "StrokeLineJoin"), "strokeLineJoin",v8);
 
-			// The script name "dtrokeDashOffset" is what scripts must use.
-			o.Property ("dtrokeDashOffset",
+			o.Property ("strokeDashOffset",
 				() => {
 					return e.StrokeDashOffset;
 				},

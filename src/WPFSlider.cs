@@ -1,7 +1,6 @@
 using System;
 using valratia.plugin.net.bridge.UI.Property;
 using System.Windows.Controls;
-using V8.Net;
 
 namespace valratia.plugin.net.bridge.UI
 {
@@ -94,20 +93,20 @@ namespace valratia.plugin.net.bridge.UI
 						case System.Windows.Controls.Orientation.Horizontal:
 							switch (slider.TickPlacement) {
 								case System.Windows.Controls.Primitives.TickPlacement.TopLeft:
-									return "left";
+									return "top";
 
 								case System.Windows.Controls.Primitives.TickPlacement.BottomRight:
-									return "right";
+									return "bottom";
 							}
 							break;
 
 						case System.Windows.Controls.Orientation.Vertical:
 							switch (slider.TickPlacement) {
 								case System.Windows.Controls.Primitives.TickPlacement.TopLeft:
-									return "top";
+									return "left";
 
 								case System.Windows.Controls.Primitives.TickPlacement.BottomRight:
-									return "bottom";
+									return "right";
 							}
 							break;
 

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using valratia.plugin.net.bridge.UI.Property;
-using V8.Net;
 
 namespace valratia.plugin.net.bridge.UI
 {

@@ -1,6 +1,5 @@
 using valratia.plugin.net.bridge.UI.Property;
 using System.Windows.Controls;
-using V8.Net;
 
 namespace valratia.plugin.net.bridge.UI
 {

@@ -1,4 +1,3 @@
-using V8.Net;
 using System.Windows.Controls.Primitives;
 
 namespace valratia.plugin.net.bridge.UI

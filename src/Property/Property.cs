@@ -371,6 +371,8 @@ namespace valratia.plugin.net.bridge.UI.Property {
 						V8ObjectImp oo = V8ObjectAttached.Get((DependencyObject)t);
 						if (oo == null)
 							return new V8ObjectImp(v8, t);
+
+						return oo;
 					} catch (Exception exc) {
 					}
 
@@ -466,6 +468,383 @@ namespace valratia.plugin.net.bridge.UI.Property {
 				return new V8ObjectImp(v8, e[i]);
 			});
 
+
+			o.Attach(name, obj);
+		}
+	}
+
+	class TextAlignment {
+		public static void Attach(V8ObjectImp o, Accessor<System.Windows.TextAlignment> ac, string name, V8 v8) {
+			o.Property(name, delegate() {
+				switch (ac.Get()) {
+				case System.Windows.TextAlignment.Left: return "left";
+				case System.Windows.TextAlignment.Right: return "right";
+				case System.Windows.TextAlignment.Center: return "center";
+				case System.Windows.TextAlignment.Justify: return "justify";
+				}
+
+				return "unknown";
+			}, delegate(object a) {
+				switch (a.ToString()) {
+				case "left":
+					ac.Set(System.Windows.TextAlignment.Left);
+					break;
+				case "right":
+					ac.Set(System.Windows.TextAlignment.Right);
+					break;
+				case "center":
+					ac.Set(System.Windows.TextAlignment.Center);
+					break;
+				case "justify":
+					ac.Set(System.Windows.TextAlignment.Justify);
+					break;
+				}
+			});
+		}
+	}
+
+	/// <summary>
+	/// FontStyle is a struct with no constant values, so the getter compares it with FontStyles.
+	/// </summary>
+	class FontStyle {
+		public static void Attach(V8ObjectImp o, Accessor<System.Windows.FontStyle> ac, string name, V8 v8) {
+			o.Property(name, delegate() {
+				System.Windows.FontStyle s = ac.Get();
+
+				if (s == System.Windows.FontStyles.Normal) return "normal";
+				if (s == System.Windows.FontStyles.Italic) return "italic";
+				if (s == System.Windows.FontStyles.Oblique) return "oblique";
+
+				return "unknown";
+			}, delegate(object s) {
+				switch (s.ToString()) {
+				case "normal":
+					ac.Set(System.Windows.FontStyles.Normal);
+					break;
+				case "italic":
+					ac.Set(System.Windows.FontStyles.Italic);
+					break;
+				case "oblique":
+					ac.Set(System.Windows.FontStyles.Oblique);
+					break;
+				}
+			});
+		}
+	}
+
+	/// <summary>
+	/// The getter switches on the OpenType weight (100 to 950), so a weight with two names, such as
+	/// semiBold and demiBold, reads as the first.
+	/// </summary>
+	class FontWeight {
+		public static void Attach(V8ObjectImp o, Accessor<System.Windows.FontWeight> ac, string name, V8 v8) {
+			o.Property(name, delegate() {
+				switch (ac.Get().ToOpenTypeWeight()) {
+				case 100: return "thin";
+				case 200: return "extraLight";
+				case 300: return "light";
+				case 400: return "normal";
+				case 500: return "medium";
+				case 600: return "semiBold";
+				case 700: return "bold";
+				case 800: return "extraBold";
+				case 900: return "black";
+				case 950: return "extraBlack";
+				}
+
+				return "unknown";
+			}, delegate(object w) {
+				switch (w.ToString()) {
+				case "thin": ac.Set(System.Windows.FontWeights.Thin); break;
+				case "extraLight": ac.Set(System.Windows.FontWeights.ExtraLight); break;
+				case "ultraLight": ac.Set(System.Windows.FontWeights.UltraLight); break;
+				case "light": ac.Set(System.Windows.FontWeights.Light); break;
+				case "normal": ac.Set(System.Windows.FontWeights.Normal); break;
+				case "regular": ac.Set(System.Windows.FontWeights.Regular); break;
+				case "medium": ac.Set(System.Windows.FontWeights.Medium); break;
+				case "semiBold": ac.Set(System.Windows.FontWeights.SemiBold); break;
+				case "demiBold": ac.Set(System.Windows.FontWeights.DemiBold); break;
+				case "bold": ac.Set(System.Windows.FontWeights.Bold); break;
+				case "extraBold": ac.Set(System.Windows.FontWeights.ExtraBold); break;
+				case "ultraBold": ac.Set(System.Windows.FontWeights.UltraBold); break;
+				case "black": ac.Set(System.Windows.FontWeights.Black); break;
+				case "heavy": ac.Set(System.Windows.FontWeights.Heavy); break;
+				case "extraBlack": ac.Set(System.Windows.FontWeights.ExtraBlack); break;
+				case "ultraBlack": ac.Set(System.Windows.FontWeights.UltraBlack); break;
+				}
+			});
+		}
+	}
+
+	/// <summary>
+	/// Same as FontWeight, on the OpenType stretch (1 to 9); normal and medium are one value.
+	/// </summary>
+	class FontStretch {
+		public static void Attach(V8ObjectImp o, Accessor<System.Windows.FontStretch> ac, string name, V8 v8) {
+			o.Property(name, delegate() {
+				switch (ac.Get().ToOpenTypeStretch()) {
+				case 1: return "ultraCondensed";
+				case 2: return "extraCondensed";
+				case 3: return "condensed";
+				case 4: return "semiCondensed";
+				case 5: return "normal";
+				case 6: return "semiExpanded";
+				case 7: return "expanded";
+				case 8: return "extraExpanded";
+				case 9: return "ultraExpanded";
+				}
+
+				return "unknown";
+			}, delegate(object s) {
+				switch (s.ToString()) {
+				case "ultraCondensed": ac.Set(System.Windows.FontStretches.UltraCondensed); break;
+				case "extraCondensed": ac.Set(System.Windows.FontStretches.ExtraCondensed); break;
+				case "condensed": ac.Set(System.Windows.FontStretches.Condensed); break;
+				case "semiCondensed": ac.Set(System.Windows.FontStretches.SemiCondensed); break;
+				case "normal": ac.Set(System.Windows.FontStretches.Normal); break;
+				case "medium": ac.Set(System.Windows.FontStretches.Medium); break;
+				case "semiExpanded": ac.Set(System.Windows.FontStretches.SemiExpanded); break;
+				case "expanded": ac.Set(System.Windows.FontStretches.Expanded); break;
+				case "extraExpanded": ac.Set(System.Windows.FontStretches.ExtraExpanded); break;
+				case "ultraExpanded": ac.Set(System.Windows.FontStretches.UltraExpanded); break;
+				}
+			});
+		}
+	}
+
+	class Stretch {
+		public static void Attach(V8ObjectImp o, Accessor<System.Windows.Media.Stretch> ac, string name, V8 v8) {
+			o.Property(name, delegate() {
+				switch (ac.Get()) {
+				case System.Windows.Media.Stretch.None: return "none";
+				case System.Windows.Media.Stretch.Fill: return "fill";
+				case System.Windows.Media.Stretch.Uniform: return "uniform";
+				case System.Windows.Media.Stretch.UniformToFill: return "uniformToFill";
+				}
+
+				return "unknown";
+			}, delegate(object s) {
+				switch (s.ToString()) {
+				case "none":
+					ac.Set(System.Windows.Media.Stretch.None);
+					break;
+				case "fill":
+					ac.Set(System.Windows.Media.Stretch.Fill);
+					break;
+				case "uniform":
+					ac.Set(System.Windows.Media.Stretch.Uniform);
+					break;
+				case "uniformToFill":
+					ac.Set(System.Windows.Media.Stretch.UniformToFill);
+					break;
+				}
+			});
+		}
+	}
+
+	class PenLineCap {
+		public static void Attach(V8ObjectImp o, Accessor<System.Windows.Media.PenLineCap> ac, string name, V8 v8) {
+			o.Property(name, delegate() {
+				switch (ac.Get()) {
+				case System.Windows.Media.PenLineCap.Flat: return "flat";
+				case System.Windows.Media.PenLineCap.Square: return "square";
+				case System.Windows.Media.PenLineCap.Round: return "round";
+				case System.Windows.Media.PenLineCap.Triangle: return "triangle";
+				}
+
+				return "unknown";
+			}, delegate(object c) {
+				switch (c.ToString()) {
+				case "flat":
+					ac.Set(System.Windows.Media.PenLineCap.Flat);
+					break;
+				case "square":
+					ac.Set(System.Windows.Media.PenLineCap.Square);
+					break;
+				case "round":
+					ac.Set(System.Windows.Media.PenLineCap.Round);
+					break;
+				case "triangle":
+					ac.Set(System.Windows.Media.PenLineCap.Triangle);
+					break;
+				}
+			});
+		}
+	}
+
+	class PenLineJoin {
+		public static void Attach(V8ObjectImp o, Accessor<System.Windows.Media.PenLineJoin> ac, string name, V8 v8) {
+			o.Property(name, delegate() {
+				switch (ac.Get()) {
+				case System.Windows.Media.PenLineJoin.Miter: return "miter";
+				case System.Windows.Media.PenLineJoin.Bevel: return "bevel";
+				case System.Windows.Media.PenLineJoin.Round: return "round";
+				}
+
+				return "unknown";
+			}, delegate(object j) {
+				switch (j.ToString()) {
+				case "miter":
+					ac.Set(System.Windows.Media.PenLineJoin.Miter);
+					break;
+				case "bevel":
+					ac.Set(System.Windows.Media.PenLineJoin.Bevel);
+					break;
+				case "round":
+					ac.Set(System.Windows.Media.PenLineJoin.Round);
+					break;
+				}
+			});
+		}
+	}
+
+	class FillRule {
+		public static void Attach(V8ObjectImp o, Accessor<System.Windows.Media.FillRule> ac, string name) {
+			o.Property(name, delegate() {
+				switch (ac.Get()) {
+				case System.Windows.Media.FillRule.EvenOdd: return "evenOdd";
+				case System.Windows.Media.FillRule.Nonzero: return "nonzero";
+				}
+
+				return "unknown";
+			}, delegate(object f) {
+				switch (f.ToString()) {
+				case "evenOdd":
+					ac.Set(System.Windows.Media.FillRule.EvenOdd);
+					break;
+				case "nonzero":
+					ac.Set(System.Windows.Media.FillRule.Nonzero);
+					break;
+				}
+			});
+		}
+	}
+
+	/// <summary>
+	/// A cursor reads as its lower-case name, such as "arrow" or "ibeam", and is set by the name of
+	/// any Cursors member, in any case. An unknown name leaves the cursor unchanged.
+	/// </summary>
+	class Cursor {
+		public static void Attach(V8ObjectImp o, Accessor<System.Windows.Input.Cursor> ac, string name, V8 v8) {
+			o.Property(name, delegate() {
+				System.Windows.Input.Cursor c = ac.Get();
+
+				return (c == null) ? null : c.ToString().ToLowerInvariant();
+			}, delegate(object c) {
+				PropertyInfo pi = typeof(System.Windows.Input.Cursors).GetProperty(c.ToString(),
+					BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
+
+				if (pi != null)
+					ac.Set((System.Windows.Input.Cursor)pi.GetValue(null, null));
+			});
+		}
+	}
+
+	/// <summary>
+	/// Read-only: the parent's attached wrapper, or a new one, and null without a parent.
+	/// </summary>
+	class Parent {
+		public static void Attach(V8ObjectImp o, Accessor<DependencyObject> ac, string name, V8 v8) {
+			o.Property(name, delegate() {
+				DependencyObject p = ac.Get();
+
+				if (p == null)
+					return null;
+
+				V8ObjectImp obj = V8ObjectAttached.Get(p);
+				if (obj == null)
+					obj = new V8ObjectImp(v8, p);
+
+				return obj;
+			}, null);
+		}
+	}
+
+	/// <summary>
+	/// Point is a struct, so it is read, changed and written back as Thickness is.
+	/// </summary>
+	class GradientPoint {
+		public static void Attach(V8ObjectImp o, Accessor<System.Windows.Point> ac, string name, V8 v8)
+		{
+			V8ObjectImp obj = new V8ObjectImp(v8);
+
+			obj.Property("x", delegate() {
+				return ac.Get().X;
+			}, delegate (object x) {
+				System.Windows.Point p = ac.Get();
+				p.X = System.Convert.ToDouble(x);
+				ac.Set(p);
+			});
+
+			obj.Property("y", delegate() {
+				return ac.Get().Y;
+			}, delegate (object y) {
+				System.Windows.Point p = ac.Get();
+				p.Y = System.Convert.ToDouble(y);
+				ac.Set(p);
+			});
+
+			o.Attach(name, obj);
+		}
+	}
+
+	/// <summary>
+	/// The window's taskbar entry, under one sub-object. The window gets its TaskbarItemInfo when a
+	/// member is first read or written.
+	/// </summary>
+	class TaskbarItemInfo {
+		public static void Attach(V8ObjectImp o, Window win, string name, V8 v8)
+		{
+			V8ObjectImp obj = new V8ObjectImp(v8);
+			Func<System.Windows.Shell.TaskbarItemInfo> info = delegate() {
+				if (win.TaskbarItemInfo == null)
+					win.TaskbarItemInfo = new System.Windows.Shell.TaskbarItemInfo();
+
+				return win.TaskbarItemInfo;
+			};
+
+			obj.Property("progressState", delegate() {
+				switch (info().ProgressState) {
+				case System.Windows.Shell.TaskbarItemProgressState.None: return "none";
+				case System.Windows.Shell.TaskbarItemProgressState.Indeterminate: return "indeterminate";
+				case System.Windows.Shell.TaskbarItemProgressState.Normal: return "normal";
+				case System.Windows.Shell.TaskbarItemProgressState.Error: return "error";
+				case System.Windows.Shell.TaskbarItemProgressState.Paused: return "paused";
+				}
+
+				return "unknown";
+			}, delegate(object s) {
+				switch (s.ToString()) {
+				case "none":
+					info().ProgressState = System.Windows.Shell.TaskbarItemProgressState.None;
+					break;
+				case "indeterminate":
+					info().ProgressState = System.Windows.Shell.TaskbarItemProgressState.Indeterminate;
+					break;
+				case "normal":
+					info().ProgressState = System.Windows.Shell.TaskbarItemProgressState.Normal;
+					break;
+				case "error":
+					info().ProgressState = System.Windows.Shell.TaskbarItemProgressState.Error;
+					break;
+				case "paused":
+					info().ProgressState = System.Windows.Shell.TaskbarItemProgressState.Paused;
+					break;
+				}
+			});
+
+			// From 0 (empty) to 1 (full).
+			obj.Property("progressValue", delegate() {
+				return info().ProgressValue;
+			}, delegate(object v) {
+				info().ProgressValue = System.Convert.ToDouble(v);
+			});
+
+			obj.Property("description", delegate() {
+				return info().Description;
+			}, delegate(object d) {
+				info().Description = d.ToString();
+			});
 
 			o.Attach(name, obj);
 		}

@@ -1,0 +1,25 @@
+using System;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+namespace valratia.plugin.net.bridge.UI
+{
+    /// <summary>
+    /// The members TextBox and RichTextBox share. Each change of the text calls the script's
+    /// "changed" method with no arguments.
+    /// </summary>
+    public class WPFTextBoxBase<T> where T : TextBoxBase
+    {
+        public WPFTextBoxBase(V8ObjectImp o, T e, V8 v8)
+        {
+            o.Property("acceptsReturn", () => e.AcceptsReturn, (v) => { e.AcceptsReturn = Convert.ToBoolean(v); });
+            o.Property("acceptsTab", () => e.AcceptsTab, (v) => { e.AcceptsTab = Convert.ToBoolean(v); });
+            Property.ScrollBarVisibility.Attach(o, new Property.Accessor<ScrollBarVisibility>(e, "HorizontalScrollBarVisibility"), "hscroll");
+            Property.ScrollBarVisibility.Attach(o, new Property.Accessor<ScrollBarVisibility>(e, "VerticalScrollBarVisibility"), "vscroll");
+            e.TextChanged += (sender, ev) =>
+            {
+                o.CallMethod("changed", null);
+            };
+        }
+    }
+}
