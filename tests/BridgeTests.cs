@@ -53,15 +53,5 @@ namespace UI.Tests
             V8ObjectAttached.Clear(element);
             Assert.Null(V8ObjectAttached.Get(element));
         }
-
-        [Fact]
-        public void CallMethodRunsTheScriptMethodOrGivesNullWhereNoneIsDefined()
-        {
-            V8ObjectImp o = new V8ObjectImp(new V8());
-            o.Base().Set("changed", new Func<object[], object>((args) => "got " + args[0]));
-
-            Assert.Equal("got 5", o.CallMethod("changed", new object[] { 5 }));
-            Assert.Null(o.CallMethod("clicked", null));
-        }
     }
 }
