@@ -20,6 +20,7 @@ namespace valratia.plugin.net.bridge.UI
             new WPFFrameworkElement<System.Windows.Controls.MenuItem>(o, cb, v8);
             new WPFControl<System.Windows.Controls.MenuItem>(o, cb, v8);
             new WPFItemsControl<System.Windows.Controls.MenuItem>(o, cb, v8);
+            new WPFHeaderedItemsControl<System.Windows.Controls.MenuItem>(o, cb, v8);
             // Each click calls the script's clicked method with no arguments. Handled is not set,
             // so the routed event keeps bubbling to parent items.
             cb.Click += new System.Windows.RoutedEventHandler((System.Object sender, System.Windows.RoutedEventArgs e) =>

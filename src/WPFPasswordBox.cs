@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Controls;
 
 namespace valratia.plugin.net.bridge.UI
@@ -17,7 +16,6 @@ namespace valratia.plugin.net.bridge.UI
             new WPFControl<PasswordBox>(obj, box, v8);
 
             obj.Property("password", () => box.Password, (p) => { box.Password = p.ToString(); });
-            obj.Property("maxLength", () => box.MaxLength, (m) => { box.MaxLength = Convert.ToInt32(m); });
             box.PasswordChanged += (sender, ev) =>
             {
                 obj.CallMethod("changed", null);

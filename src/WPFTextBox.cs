@@ -20,7 +20,6 @@ namespace valratia.plugin.net.bridge.UI
             // Both spellings set IsReadOnly, as on WPFRichTextBox.
             obj.Property("readonly", () => box.IsReadOnly, (r) => { box.IsReadOnly = Convert.ToBoolean(r); });
             obj.Property("readOnly", () => box.IsReadOnly, (r) => { box.IsReadOnly = Convert.ToBoolean(r); });
-            obj.Property("maxLength", () => box.MaxLength, (m) => { box.MaxLength = Convert.ToInt32(m); });
 
             return obj;
         }

@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
@@ -12,8 +11,6 @@ namespace valratia.plugin.net.bridge.UI
     {
         public WPFTextBoxBase(V8ObjectImp o, T e, V8 v8)
         {
-            o.Property("acceptsReturn", () => e.AcceptsReturn, (v) => { e.AcceptsReturn = Convert.ToBoolean(v); });
-            o.Property("acceptsTab", () => e.AcceptsTab, (v) => { e.AcceptsTab = Convert.ToBoolean(v); });
             Property.ScrollBarVisibility.Attach(o, new Property.Accessor<ScrollBarVisibility>(e, "HorizontalScrollBarVisibility"), "hscroll");
             Property.ScrollBarVisibility.Attach(o, new Property.Accessor<ScrollBarVisibility>(e, "VerticalScrollBarVisibility"), "vscroll");
             e.TextChanged += (sender, ev) =>

@@ -11,9 +11,7 @@ namespace valratia.plugin.net.bridge.UI
     {
         public WPFToggleButton(V8ObjectImp o, T e, V8 v8)
         {
-            // Reads null while the button is indeterminate.
             o.Property("checked", () => e.IsChecked, (v) => { e.IsChecked = Convert.ToBoolean(v); });
-            o.Property("threeState", () => e.IsThreeState, (v) => { e.IsThreeState = Convert.ToBoolean(v); });
         }
     }
 }
