@@ -412,7 +412,8 @@ namespace valratia.plugin.net.bridge.UI
                     // that PrintPage uses as its end.
                     rtfBox1.SelectAll();
                     // Assigned only after the user confirms, so a cancelled dialog leaves any
-                    // earlier box in place.
+                    // earlier box in place. A replaced box is disposed to free its window handle.
+                    if (rtfBox != null) rtfBox.Dispose();
                     rtfBox = rtfBox1;
                     dialog.Document.Print();
                 }
@@ -498,9 +499,14 @@ namespace valratia.plugin.net.bridge.UI
             // The HDC must be released before the Graphics object is used again or disposed by the
             // print framework.
             e.Graphics.ReleaseHdc(hdc);
-            // More pages are requested until the returned index reaches the end of the text.
+            // More pages are requested until the returned index reaches the end of the text. After
+            // the last page, a null range frees the control's cached printer formatting.
             if (currentPrintedCharacter < rtfBox.SelectedText.Length) e.HasMorePages = true;
-            else e.HasMorePages = false;
+            else
+            {
+                e.HasMorePages = false;
+                SendMessage(rtfBox.Handle, EM_FORMATRANGE, IntPtr.Zero, IntPtr.Zero);
+            }
         }
     }
 }

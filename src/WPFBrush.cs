@@ -105,7 +105,7 @@ namespace valratia.plugin.net.bridge.UI
 
             o.Property("image", () =>
             {
-                return ib.ImageSource.ToString();
+                return ib.ImageSource == null ? null : ib.ImageSource.ToString();
             }, (object i) =>
             {
                 V8ObjectImp r1 = (V8ObjectImp)i;
@@ -120,7 +120,7 @@ namespace valratia.plugin.net.bridge.UI
             });
             o.Property("uri", () =>
             {
-                return ib.ImageSource.ToString();
+                return ib.ImageSource == null ? null : ib.ImageSource.ToString();
             }, (object u) =>
             {
                 // The single-argument Uri constructor requires an absolute URI. A relative path

@@ -16,7 +16,7 @@ namespace valratia.plugin.net.bridge.UI
             {
                 if (e.Content != null)
                 {
-                    V8ObjectImp r0 = V8ObjectAttached.Get((System.Windows.DependencyObject)e.Content);
+                    V8ObjectImp r0 = V8ObjectAttached.Get(e.Content as System.Windows.DependencyObject);
                     if (r0 == null)
                     {
                         r0 = new V8ObjectImp(v8, e.Content);

@@ -16,8 +16,8 @@ namespace valratia.plugin.net.bridge.UI
             o.Property("tooltip",
                 new V8ObjectImp.getter(() =>
                 {
-                    DependencyObject dp = (DependencyObject)e.ToolTip;
-                    V8ObjectImp img = V8ObjectAttached.Get(dp);
+                    object dp = e.ToolTip;
+                    V8ObjectImp img = V8ObjectAttached.Get(dp as DependencyObject);
                     if (img == null)
                     {
                         img = new V8ObjectImp(v8, dp);

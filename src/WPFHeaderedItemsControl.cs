@@ -14,8 +14,8 @@ namespace valratia.plugin.net.bridge.UI
                 {
                     // Returns the existing wrapper of the header object, or a new one built around
                     // it.
-                    DependencyObject dp = (DependencyObject)e.Header;
-                    V8ObjectImp img = V8ObjectAttached.Get(dp);
+                    object dp = e.Header;
+                    V8ObjectImp img = V8ObjectAttached.Get(dp as DependencyObject);
                     if (img == null)
                     {
                         img = new V8ObjectImp(v8, dp);

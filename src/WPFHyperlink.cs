@@ -31,7 +31,7 @@ namespace valratia.plugin.net.bridge.UI
 
             // new Uri(string) needs an absolute URI; a relative one throws.
             img.Property("uri",
-                new V8ObjectImp.getter(() => { return hyper.NavigateUri.ToString(); }),
+                new V8ObjectImp.getter(() => { return hyper.NavigateUri == null ? null : hyper.NavigateUri.ToString(); }),
                 new V8ObjectImp.setter((object t) => { hyper.NavigateUri = new Uri(t.ToString()); }));
 
             // The event only reports the uri and target frame name. Acting on them is left to the

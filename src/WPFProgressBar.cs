@@ -28,6 +28,7 @@ namespace valratia.plugin.net.bridge.UI {
                 if(total == -2) {
                     m_bar.Dispatcher.BeginInvoke(new Action(delegate() { 
                         m_state = state_t.completed;
+                        m_bar.IsIndeterminate = false;
                         m_bar.Maximum = Convert.ToDouble(100);
                         m_bar.Value = 100;
                     }));

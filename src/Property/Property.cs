@@ -46,12 +46,12 @@ namespace valratia.plugin.net.bridge.UI.Property {
         public static void Attach(V8ObjectImp o, Accessor<object> ac, string name, V8 v8)
         {
 			o.Property(name, delegate() {
-			    DependencyObject ret;
+			    object ret;
 				V8ObjectImp obj;
 
-				ret = (DependencyObject)ac.Get();
+				ret = ac.Get();
 
-				obj = V8ObjectAttached.Get(ret);
+				obj = V8ObjectAttached.Get(ret as DependencyObject);
 				if (obj == null)
 					obj = new V8ObjectImp(v8, ret);
 
@@ -426,11 +426,11 @@ namespace valratia.plugin.net.bridge.UI.Property {
 					return null;
 
 				int id = System.Convert.ToInt32(c);
-				if (id >= e.Count)
+				if (id < 0 || id >= e.Count)
 					return null;
 
 				// The item is read before removal so it can be returned wrapped. A count of zero
-				// or an index past the end returns null and removes nothing.
+				// or an index outside the list returns null and removes nothing.
 				object removed = e[id];
 				try { e.RemoveAt(id); } catch (Exception exc) { }
 				return new V8ObjectImp(v8, removed);
@@ -451,7 +451,7 @@ namespace valratia.plugin.net.bridge.UI.Property {
 					return null;
 
 				int i = System.Convert.ToInt32(item);
-				if (i >= e.Count)
+				if (i < 0 || i >= e.Count)
 					return null;
 
 				try {

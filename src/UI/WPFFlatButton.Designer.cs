@@ -12,6 +12,7 @@ namespace UI
         /// </summary>
         public WPFFlatButton()
         {
+            InitializeComponent();
         }
 
         /// <summary>
