@@ -65,13 +65,13 @@ namespace valratia.plugin.net.bridge.UI
 		/// </summary>
 		public static V8ObjectImp Create(V8 v8){			
 
-			LineBreak span = new LineBreak ();
-			V8ObjectImp obj = new V8ObjectImp (v8,span);
-			new WPFTextElement<LineBreak> (obj, span,v8);
-			new WPFInline<LineBreak> (obj, span,v8);
+			LineBreak lineBreak = new LineBreak ();
+			V8ObjectImp obj = new V8ObjectImp (v8,lineBreak);
+			new WPFTextElement<LineBreak> (obj, lineBreak,v8);
+			new WPFInline<LineBreak> (obj, lineBreak,v8);
 
-			new WPFContentElement<LineBreak> (obj, span,v8);
-			new WPFFrameworkContentElement<LineBreak> (obj, span,v8);
+			new WPFContentElement<LineBreak> (obj, lineBreak,v8);
+			new WPFFrameworkContentElement<LineBreak> (obj, lineBreak,v8);
 			
 			return obj;
 		

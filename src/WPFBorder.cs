@@ -42,12 +42,12 @@ namespace valratia.plugin.net.bridge.UI
             {
                 if (b.Child != null)
                 {
-                    var r0 = V8ObjectAttached.Get(b.Child);
-                    if (r0 == null)
+                    var child = V8ObjectAttached.Get(b.Child);
+                    if (child == null)
                     {
-                        r0 = new V8ObjectImp(v8, b.Child);
+                        child = new V8ObjectImp(v8, b.Child);
                     }
-                    return r0;
+                    return child;
                 }
                 return null;
             }, (object c) =>
@@ -56,10 +56,10 @@ namespace valratia.plugin.net.bridge.UI
                 // cast, and that failure is swallowed, so Child also stays as it was.
                 try
                 {
-                    V8ObjectImp y = (V8ObjectImp)c;
-                    if (y != null)
+                    V8ObjectImp v8o = (V8ObjectImp)c;
+                    if (v8o != null)
                     {
-                        b.Child = (System.Windows.UIElement)y.GetHolder();
+                        b.Child = (System.Windows.UIElement)v8o.GetHolder();
                     }
                 }
                 catch (System.Exception)

@@ -29,10 +29,10 @@ namespace valratia.plugin.net.bridge.UI
             // An unparsable string throws from the converter.
             try
             {
-                V8ObjectImp r0 = (V8ObjectImp)b;
-                if (r0 != null)
+                V8ObjectImp v8o = (V8ObjectImp)b;
+                if (v8o != null)
                 {
-                    return (System.Windows.Media.Brush)r0.GetHolder();
+                    return (System.Windows.Media.Brush)v8o.GetHolder();
                 }
             }
             catch (System.Exception)
@@ -49,12 +49,12 @@ namespace valratia.plugin.net.bridge.UI
         {
             // Reuses the script object already attached to the brush, so repeated reads return the
             // same wrapper. A new wrapper is created only when none is attached.
-            V8ObjectImp r0 = V8ObjectAttached.Get(br);
-            if (r0 == null)
+            V8ObjectImp obj = V8ObjectAttached.Get(br);
+            if (obj == null)
             {
-                r0 = new V8ObjectImp(v8, br);
+                obj = new V8ObjectImp(v8, br);
             }
-            return r0;
+            return obj;
         }
 
         /// <summary>
@@ -92,13 +92,13 @@ namespace valratia.plugin.net.bridge.UI
             new WPFBrush(o, ib, v8);
             // When img wraps an Image control, its Source is copied and the brush's wrapper is
             // returned with only the opacity member, not the image and uri members below.
-            V8ObjectImp r0 = (V8ObjectImp)img;
-            if (r0 != null)
+            V8ObjectImp v8o = (V8ObjectImp)img;
+            if (v8o != null)
             {
-                System.Windows.Controls.Image r;
-                if ((r = (System.Windows.Controls.Image)r0.GetHolder()) != null)
+                System.Windows.Controls.Image image;
+                if ((image = (System.Windows.Controls.Image)v8o.GetHolder()) != null)
                 {
-                    ib.ImageSource = r.Source;
+                    ib.ImageSource = image.Source;
                     return o;
                 }
             }
@@ -108,13 +108,13 @@ namespace valratia.plugin.net.bridge.UI
                 return ib.ImageSource == null ? null : ib.ImageSource.ToString();
             }, (object i) =>
             {
-                V8ObjectImp r1 = (V8ObjectImp)i;
-                if (r1 != null)
+                V8ObjectImp v8image = (V8ObjectImp)i;
+                if (v8image != null)
                 {
-                    System.Windows.Controls.Image r1i;
-                    if ((r1i = (System.Windows.Controls.Image)r1.GetHolder()) != null)
+                    System.Windows.Controls.Image image;
+                    if ((image = (System.Windows.Controls.Image)v8image.GetHolder()) != null)
                     {
-                        ib.ImageSource = r1i.Source;
+                        ib.ImageSource = image.Source;
                     }
                 }
             });

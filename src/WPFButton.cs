@@ -21,33 +21,33 @@ namespace valratia.plugin.net.bridge.UI
         /// </summary>
         public static V8ObjectImp Create(V8 v8)
         {
-            System.Windows.Controls.Button o = new System.Windows.Controls.Button();
-            var jo = new V8ObjectImp(v8, o);
-            new WPFFrameworkElement<System.Windows.Controls.Button>(jo, o, v8);
-            new WPFContentControl<System.Windows.Controls.Button>(jo, o, v8);
-            new WPFControl<System.Windows.Controls.Button>(jo, o, v8);
-            new WPFButtonBase<System.Windows.Controls.Button>(jo, o, v8);
+            System.Windows.Controls.Button btn = new System.Windows.Controls.Button();
+            var o = new V8ObjectImp(v8, btn);
+            new WPFFrameworkElement<System.Windows.Controls.Button>(o, btn, v8);
+            new WPFContentControl<System.Windows.Controls.Button>(o, btn, v8);
+            new WPFControl<System.Windows.Controls.Button>(o, btn, v8);
+            new WPFButtonBase<System.Windows.Controls.Button>(o, btn, v8);
 
             // Stores the style of the newly created button as the default to restore. Every Create
             // overwrites it.
-            m_default_style = o.Style;
-            jo.Property("default", () =>
+            m_default_style = btn.Style;
+            o.Property("default", () =>
             {
-                return o.IsDefault;
+                return btn.IsDefault;
             }, (object d) =>
             {
-                o.IsDefault = System.Convert.ToBoolean(d);
+                btn.IsDefault = System.Convert.ToBoolean(d);
             });
-            jo.Property("cancel", () =>
+            o.Property("cancel", () =>
             {
-                return o.IsCancel;
+                return btn.IsCancel;
             }, (object d) =>
             {
-                o.IsCancel = System.Convert.ToBoolean(d);
+                btn.IsCancel = System.Convert.ToBoolean(d);
             });
-            jo.Property("style", () =>
+            o.Property("style", () =>
             {
-                return o.Style;
+                return btn.Style;
             }, (object d) =>
             {
                 var sd = System.Convert.ToString(d);
@@ -56,18 +56,18 @@ namespace valratia.plugin.net.bridge.UI
                 // default.
                 if ("FlatStyle".Equals(sd, System.StringComparison.Ordinal))
                 {
-                    o.Style = m_flat_style;
+                    btn.Style = m_flat_style;
                 }
                 else if ("DefaultStyle".Equals(sd, System.StringComparison.Ordinal))
                 {
-                    o.Style = m_default_style;
+                    btn.Style = m_default_style;
                 }
                 else
                 {
-                    o.Style = m_default_style;
+                    btn.Style = m_default_style;
                 }
             });
-            return jo;
+            return o;
         }
     }
 }

@@ -23,10 +23,10 @@ namespace valratia.plugin.net.bridge.UI
                 // is taken as the command. Null leaves Command unchanged.
                 try
                 {
-                    V8ObjectImp ii = (V8ObjectImp)c;
-                    if (ii != null)
+                    V8ObjectImp v8o = (V8ObjectImp)c;
+                    if (v8o != null)
                     {
-                        e.Command = (System.Windows.Input.ICommand)ii.GetHolder();
+                        e.Command = (System.Windows.Input.ICommand)v8o.GetHolder();
                     }
                 }
                 catch (System.Exception)

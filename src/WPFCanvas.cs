@@ -17,10 +17,10 @@ namespace valratia.plugin.net.bridge.UI
         {
             // A canvas gets only the framework element and panel members. Child positions are set
             // through the static SetTop, SetBottom, SetLeft and SetRight helpers.
-            System.Windows.Controls.Canvas cv = new System.Windows.Controls.Canvas();
-            var o = new V8ObjectImp(v8, cv);
-            new WPFFrameworkElement<System.Windows.Controls.Canvas>(o, cv, v8);
-            new WPFPanel<System.Windows.Controls.Canvas>(o, cv, v8);
+            System.Windows.Controls.Canvas canvas = new System.Windows.Controls.Canvas();
+            var o = new V8ObjectImp(v8, canvas);
+            new WPFFrameworkElement<System.Windows.Controls.Canvas>(o, canvas, v8);
+            new WPFPanel<System.Windows.Controls.Canvas>(o, canvas, v8);
             return o;
         }
 
@@ -31,13 +31,13 @@ namespace valratia.plugin.net.bridge.UI
         {
             // c must be a wrapped UIElement, and null is ignored. n goes through Convert.ToInt32,
             // which rounds to even: 10.6 gives 11, and 10.5 gives 10. Always returns null.
-            V8ObjectImp r0 = (V8ObjectImp)c;
-            if (r0 != null)
+            V8ObjectImp o = (V8ObjectImp)c;
+            if (o != null)
             {
-                System.Windows.UIElement r1 = (System.Windows.UIElement)r0.GetHolder();
-                if (r1 != null)
+                System.Windows.UIElement ue = (System.Windows.UIElement)o.GetHolder();
+                if (ue != null)
                 {
-                    System.Windows.Controls.Canvas.SetTop(r1, System.Convert.ToInt32(n));
+                    System.Windows.Controls.Canvas.SetTop(ue, System.Convert.ToInt32(n));
                 }
             }
             return null;
@@ -49,13 +49,13 @@ namespace valratia.plugin.net.bridge.UI
         public static object SetBottom(object c, object n)
         {
             // Same rules as SetTop, applied to the bottom offset.
-            V8ObjectImp r0 = (V8ObjectImp)c;
-            if (r0 != null)
+            V8ObjectImp o = (V8ObjectImp)c;
+            if (o != null)
             {
-                System.Windows.UIElement r1 = (System.Windows.UIElement)r0.GetHolder();
-                if (r1 != null)
+                System.Windows.UIElement ue = (System.Windows.UIElement)o.GetHolder();
+                if (ue != null)
                 {
-                    System.Windows.Controls.Canvas.SetBottom(r1, System.Convert.ToInt32(n));
+                    System.Windows.Controls.Canvas.SetBottom(ue, System.Convert.ToInt32(n));
                 }
             }
             return null;
@@ -67,13 +67,13 @@ namespace valratia.plugin.net.bridge.UI
         public static object SetLeft(object c, object n)
         {
             // Same rules as SetTop, applied to the left offset.
-            V8ObjectImp r0 = (V8ObjectImp)c;
-            if (r0 != null)
+            V8ObjectImp o = (V8ObjectImp)c;
+            if (o != null)
             {
-                System.Windows.UIElement r1 = (System.Windows.UIElement)r0.GetHolder();
-                if (r1 != null)
+                System.Windows.UIElement ue = (System.Windows.UIElement)o.GetHolder();
+                if (ue != null)
                 {
-                    System.Windows.Controls.Canvas.SetLeft(r1, System.Convert.ToInt32(n));
+                    System.Windows.Controls.Canvas.SetLeft(ue, System.Convert.ToInt32(n));
                 }
             }
             return null;
@@ -85,13 +85,13 @@ namespace valratia.plugin.net.bridge.UI
         public static object SetRight(object c, object n)
         {
             // Same rules as SetTop, applied to the right offset.
-            V8ObjectImp r0 = (V8ObjectImp)c;
-            if (r0 != null)
+            V8ObjectImp o = (V8ObjectImp)c;
+            if (o != null)
             {
-                System.Windows.UIElement r1 = (System.Windows.UIElement)r0.GetHolder();
-                if (r1 != null)
+                System.Windows.UIElement ue = (System.Windows.UIElement)o.GetHolder();
+                if (ue != null)
                 {
-                    System.Windows.Controls.Canvas.SetRight(r1, System.Convert.ToInt32(n));
+                    System.Windows.Controls.Canvas.SetRight(ue, System.Convert.ToInt32(n));
                 }
             }
             return null;

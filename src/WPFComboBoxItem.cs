@@ -17,11 +17,11 @@ namespace valratia.plugin.net.bridge.UI
         {
             // An item gets only the framework element, control and content members. Its content
             // can be a wrapped element or a plain value.
-            System.Windows.Controls.ComboBoxItem cb = new System.Windows.Controls.ComboBoxItem();
-            var o = new V8ObjectImp(v8, cb);
-            new WPFFrameworkElement<System.Windows.Controls.ComboBoxItem>(o, cb, v8);
-            new WPFControl<System.Windows.Controls.ComboBoxItem>(o, cb, v8);
-            new WPFContentControl<System.Windows.Controls.ComboBoxItem>(o, cb, v8);
+            System.Windows.Controls.ComboBoxItem item = new System.Windows.Controls.ComboBoxItem();
+            var o = new V8ObjectImp(v8, item);
+            new WPFFrameworkElement<System.Windows.Controls.ComboBoxItem>(o, item, v8);
+            new WPFControl<System.Windows.Controls.ComboBoxItem>(o, item, v8);
+            new WPFContentControl<System.Windows.Controls.ComboBoxItem>(o, item, v8);
             return o;
         }
     }

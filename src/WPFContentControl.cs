@@ -16,12 +16,12 @@ namespace valratia.plugin.net.bridge.UI
             {
                 if (e.Content != null)
                 {
-                    V8ObjectImp r0 = V8ObjectAttached.Get(e.Content as System.Windows.DependencyObject);
-                    if (r0 == null)
+                    V8ObjectImp content = V8ObjectAttached.Get(e.Content as System.Windows.DependencyObject);
+                    if (content == null)
                     {
-                        r0 = new V8ObjectImp(v8, e.Content);
+                        content = new V8ObjectImp(v8, e.Content);
                     }
-                    return r0;
+                    return content;
                 }
                 return null;
             }, (object c) =>
@@ -30,10 +30,10 @@ namespace valratia.plugin.net.bridge.UI
                 // fails the cast and is stored as it is. Null leaves Content unchanged.
                 try
                 {
-                    V8ObjectImp r0 = (V8ObjectImp)c;
-                    if (r0 != null)
+                    V8ObjectImp v8o = (V8ObjectImp)c;
+                    if (v8o != null)
                     {
-                        e.Content = r0.GetHolder();
+                        e.Content = v8o.GetHolder();
                     }
                 }
                 catch (System.Exception)

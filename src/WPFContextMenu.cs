@@ -17,24 +17,24 @@ namespace valratia.plugin.net.bridge.UI
         {
             // A context menu is an items control, so its entries are added through the items
             // members.
-            System.Windows.Controls.ContextMenu cb = new System.Windows.Controls.ContextMenu();
-            var o = new V8ObjectImp(v8, cb);
-            new WPFFrameworkElement<System.Windows.Controls.ContextMenu>(o, cb, v8);
-            new WPFControl<System.Windows.Controls.ContextMenu>(o, cb, v8);
-            new WPFItemsControl<System.Windows.Controls.ContextMenu>(o, cb, v8);
+            System.Windows.Controls.ContextMenu menu = new System.Windows.Controls.ContextMenu();
+            var o = new V8ObjectImp(v8, menu);
+            new WPFFrameworkElement<System.Windows.Controls.ContextMenu>(o, menu, v8);
+            new WPFControl<System.Windows.Controls.ContextMenu>(o, menu, v8);
+            new WPFItemsControl<System.Windows.Controls.ContextMenu>(o, menu, v8);
             // Setting "opened" to true shows the menu at its placement, and false closes it.
             o.Property("opened", () =>
             {
-                return cb.IsOpen;
+                return menu.IsOpen;
             }, (object e) =>
             {
-                cb.IsOpen = System.Convert.ToBoolean(e);
+                menu.IsOpen = System.Convert.ToBoolean(e);
             });
             // Every PlacementMode maps to a lowercase script name. The getter and setter use the
             // same names, so a value that was read can be written back unchanged.
             o.Property("placement", () =>
             {
-                switch (cb.Placement)
+                switch (menu.Placement)
                 {
                     case System.Windows.Controls.Primitives.PlacementMode.Absolute:
                         return "absolute";
@@ -71,40 +71,40 @@ namespace valratia.plugin.net.bridge.UI
                 switch (p.ToString())
                 {
                     case "absolute":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Absolute;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.Absolute;
                         break;
                     case "relative":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Relative;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.Relative;
                         break;
                     case "bottom":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Bottom;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.Bottom;
                         break;
                     case "center":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Center;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.Center;
                         break;
                     case "right":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Right;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.Right;
                         break;
                     case "absolutePoint":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.AbsolutePoint;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.AbsolutePoint;
                         break;
                     case "relativePoint":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.RelativePoint;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.RelativePoint;
                         break;
                     case "mouse":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Mouse;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.Mouse;
                         break;
                     case "mousePoint":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.MousePoint;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.MousePoint;
                         break;
                     case "left":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Left;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.Left;
                         break;
                     case "top":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Top;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.Top;
                         break;
                     case "custom":
-                        cb.Placement = System.Windows.Controls.Primitives.PlacementMode.Custom;
+                        menu.Placement = System.Windows.Controls.Primitives.PlacementMode.Custom;
                         break;
                     default:
                         break;
@@ -113,27 +113,27 @@ namespace valratia.plugin.net.bridge.UI
             // Reading returns the target's attached script object, or a new wrapper around it.
             o.Property("target", () =>
             {
-                V8ObjectImp r0 = V8ObjectAttached.Get(cb.PlacementTarget);
-                if (r0 == null)
+                V8ObjectImp target = V8ObjectAttached.Get(menu.PlacementTarget);
+                if (target == null)
                 {
-                    r0 = new V8ObjectImp(v8, cb.PlacementTarget);
+                    target = new V8ObjectImp(v8, menu.PlacementTarget);
                 }
-                return r0;
+                return target;
             }, (object t) =>
             {
                 // A wrapped UIElement becomes the target, and null leaves the target unchanged. If
                 // the wrapper cast fails, the raw value is cast to UIElement directly.
                 try
                 {
-                    V8ObjectImp r0 = (V8ObjectImp)t;
-                    if (r0 != null)
+                    V8ObjectImp v8o = (V8ObjectImp)t;
+                    if (v8o != null)
                     {
-                        cb.PlacementTarget = (System.Windows.UIElement)r0.GetHolder();
+                        menu.PlacementTarget = (System.Windows.UIElement)v8o.GetHolder();
                     }
                 }
                 catch (System.Exception)
                 {
-                    cb.PlacementTarget = (System.Windows.UIElement)t;
+                    menu.PlacementTarget = (System.Windows.UIElement)t;
                 }
             });
             return o;

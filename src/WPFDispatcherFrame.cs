@@ -12,20 +12,20 @@ namespace valratia.plugin.net.bridge.UI
             // true lets the frame end when the dispatcher is asked to shut down.
             DispatcherFrame frame = new DispatcherFrame(true);
 
-            V8ObjectImp img = new V8ObjectImp(v8, frame);
-            img.Property("continue",
+            V8ObjectImp imp = new V8ObjectImp(v8, frame);
+            imp.Property("continue",
                 new V8ObjectImp.getter(() => { return frame.Continue; }),
                 new V8ObjectImp.setter((object c) => { frame.Continue = Convert.ToBoolean(c); }));
             // Run blocks inside a nested message loop until "continue" is set to false by code
             // running within that loop.
-            img.Method("Run",
+            imp.Method("Run",
                 new V8ObjectImp.method_m0(() =>
                 {
                     Dispatcher.PushFrame(frame);
                     return null;
                 }));
 
-            return img;
+            return imp;
         }
     }
 }

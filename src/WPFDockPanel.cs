@@ -13,21 +13,21 @@ namespace valratia.plugin.net.bridge.UI
         public static V8ObjectImp Create(V8 v8)
         {
             DockPanel dp = new DockPanel();
-            V8ObjectImp img = new V8ObjectImp(v8, dp);
-            new WPFFrameworkElement<DockPanel>(img, dp, v8);
-            new WPFPanel<DockPanel>(img, dp, v8);
+            V8ObjectImp imp = new V8ObjectImp(v8, dp);
+            new WPFFrameworkElement<DockPanel>(imp, dp, v8);
+            new WPFPanel<DockPanel>(imp, dp, v8);
 
             // "lastChildFill" and "lastFill" are two names for the same property. When it is true,
             // the last child fills the remaining space.
-            img.Property("lastChildFill",
+            imp.Property("lastChildFill",
                 new V8ObjectImp.getter(() => { return dp.LastChildFill; }),
                 new V8ObjectImp.setter((object l) => { dp.LastChildFill = Convert.ToBoolean(l); }));
 
-            img.Property("lastFill",
+            imp.Property("lastFill",
                 new V8ObjectImp.getter(() => { return dp.LastChildFill; }),
                 new V8ObjectImp.setter((object l) => { dp.LastChildFill = Convert.ToBoolean(l); }));
 
-            return img;
+            return imp;
         }
 
         /// <summary>
@@ -36,10 +36,10 @@ namespace valratia.plugin.net.bridge.UI
         /// </summary>
         public static object Dock(object ob, object d)
         {
-            V8ObjectImp img = (V8ObjectImp)ob;
-            if (img != null)
+            V8ObjectImp imp = (V8ObjectImp)ob;
+            if (imp != null)
             {
-                UIElement uie = (UIElement)img.GetHolder();
+                UIElement uie = (UIElement)imp.GetHolder();
                 if (uie != null)
                 {
                     // Matching is case-sensitive. Any other string leaves the current dock side

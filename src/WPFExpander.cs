@@ -13,23 +13,23 @@ namespace valratia.plugin.net.bridge.UI
         public static V8ObjectImp Create(V8 v8)
         {
             Expander ex = new Expander();
-            V8ObjectImp img = new V8ObjectImp(v8, ex);
-            new WPFControl<Expander>(img, ex, v8);
-            new WPFContentControl<Expander>(img, ex, v8);
-            new WPFFrameworkElement<Expander>(img, ex, v8);
-            new WPFHeaderedContentControl<Expander>(img, ex, v8);
+            V8ObjectImp imp = new V8ObjectImp(v8, ex);
+            new WPFControl<Expander>(imp, ex, v8);
+            new WPFContentControl<Expander>(imp, ex, v8);
+            new WPFFrameworkElement<Expander>(imp, ex, v8);
+            new WPFHeaderedContentControl<Expander>(imp, ex, v8);
 
 
 
             // True opens the expander and shows its content; false collapses it to the header.
-            img.Property("expanded",
+            imp.Property("expanded",
                 new V8ObjectImp.getter(() => { return ex.IsExpanded; }),
                 new V8ObjectImp.setter((object el) => { ex.IsExpanded = Convert.ToBoolean(el); }));
 
             // The getter returns the same lowercase names the setter accepts, so a value read back
             // can be written again. "unknown" appears only for a value outside the four
             // directions.
-            img.Property("expandDirection",
+            imp.Property("expandDirection",
                 new V8ObjectImp.getter(() => {
                     switch (ex.ExpandDirection)
                     {
@@ -59,7 +59,7 @@ namespace valratia.plugin.net.bridge.UI
                             break;
                     }
                 }));
-            return img;
+            return imp;
         }
     }
 }

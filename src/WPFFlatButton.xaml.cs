@@ -50,20 +50,20 @@ namespace valratia.plugin.net.bridge.UI
         {
             Button btn = new Button();
             btn.Style = m_style;
-            V8ObjectImp img = new V8ObjectImp(v8, btn);
-            new WPFFrameworkElement<Button>(img, btn, v8);
-            new WPFContentControl<Button>(img, btn, v8);
-            new WPFControl<Button>(img, btn, v8);
-            new WPFButtonBase<Button>(img, btn, v8);
+            V8ObjectImp imp = new V8ObjectImp(v8, btn);
+            new WPFFrameworkElement<Button>(imp, btn, v8);
+            new WPFContentControl<Button>(imp, btn, v8);
+            new WPFControl<Button>(imp, btn, v8);
+            new WPFButtonBase<Button>(imp, btn, v8);
 
-            img.Property("default",
+            imp.Property("default",
                 new V8ObjectImp.getter(() => { return btn.IsDefault; }),
                 new V8ObjectImp.setter((object d) => { btn.IsDefault = Convert.ToBoolean(d); }));
-            img.Property("cancel",
+            imp.Property("cancel",
                 new V8ObjectImp.getter(() => { return btn.IsCancel; }),
                 new V8ObjectImp.setter((object d) => { btn.IsCancel = Convert.ToBoolean(d); }));
 
-            return img;
+            return imp;
         }
     }
 }

@@ -13,19 +13,19 @@ namespace valratia.plugin.net.bridge.UI
         {
             Floater floater = new Floater();
 
-            V8ObjectImp img = new V8ObjectImp(v8, floater);
-            new WPFTextElement<Floater>(img, floater, v8);
-            new WPFContentElement<Floater>(img, floater, v8);
-            new WPFAnchoredBlock<Floater>(img, floater, v8);
-            new WPFFrameworkContentElement<Floater>(img, floater, v8);
-            new WPFInline<Floater>(img, floater, v8);
+            V8ObjectImp imp = new V8ObjectImp(v8, floater);
+            new WPFTextElement<Floater>(imp, floater, v8);
+            new WPFContentElement<Floater>(imp, floater, v8);
+            new WPFAnchoredBlock<Floater>(imp, floater, v8);
+            new WPFFrameworkContentElement<Floater>(imp, floater, v8);
+            new WPFInline<Floater>(imp, floater, v8);
 
             // The property name is passed as a string, so the compiler will not catch a rename.
-            UI.Property.HorizontalAlignment.Attach(img,
+            UI.Property.HorizontalAlignment.Attach(imp,
                 new UI.Property.Accessor<HorizontalAlignment>(floater, "HorizontalAlignment"),
                 "horizontalAlignment");
 
-            return img;
+            return imp;
         }
     }
 }

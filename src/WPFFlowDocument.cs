@@ -17,52 +17,52 @@ namespace valratia.plugin.net.bridge.UI
         {
             FlowDocument doc = new FlowDocument();
 
-            V8ObjectImp img = new V8ObjectImp(v8, doc);
-            new WPFFrameworkContentElement<FlowDocument>(img, doc, v8);
-            new WPFContentElement<FlowDocument>(img, doc, v8);
+            V8ObjectImp imp = new V8ObjectImp(v8, doc);
+            new WPFFrameworkContentElement<FlowDocument>(imp, doc, v8);
+            new WPFContentElement<FlowDocument>(imp, doc, v8);
 
-            UI.Property.Collection<Block>.Attach(img, doc.Blocks, "blocks", v8);
+            UI.Property.Collection<Block>.Attach(imp, doc.Blocks, "blocks", v8);
 
             // "hypher" and "hyphenation" are two names for the same property.
-            img.Property("hypher",
+            imp.Property("hypher",
                       new V8ObjectImp.getter(() => { return doc.IsHyphenationEnabled; }),
                       new V8ObjectImp.setter((object h) => { doc.IsHyphenationEnabled = Convert.ToBoolean(h); }));
 
-            img.Property("hyphenation",
+            imp.Property("hyphenation",
                       new V8ObjectImp.getter(() => { return doc.IsHyphenationEnabled; }),
                       new V8ObjectImp.setter((object h) => { doc.IsHyphenationEnabled = Convert.ToBoolean(h); }));
 
             // Double.NaN selects automatic line spacing. WPF rejects zero and negative values.
-            img.Property("lineHeight",
+            imp.Property("lineHeight",
                       new V8ObjectImp.getter(() => { return doc.LineHeight; }),
                       new V8ObjectImp.setter((object h) => { doc.LineHeight = Convert.ToDouble(h); }));
 
-            img.Property("fontSize",
+            imp.Property("fontSize",
                       new V8ObjectImp.getter(() => { return doc.FontSize; }),
                       new V8ObjectImp.setter((object s) => { doc.FontSize = Convert.ToDouble(s); }));
 
             // The getter returns the FontFamily object, but the setter takes a string, which may
             // list fallbacks such as "Segoe UI, Arial".
-            img.Property("fontFamily",
+            imp.Property("fontFamily",
                       new V8ObjectImp.getter(() => { return doc.FontFamily; }),
                       new V8ObjectImp.setter((object s) => { doc.FontFamily = new FontFamily(s.ToString()); }));
 
-            UI.Property.FontStyle.Attach(img,
+            UI.Property.FontStyle.Attach(imp,
                 new UI.Property.Accessor<FontStyle>(doc, "FontStyle"),
                 "fontStyle",
                 v8);
 
-            UI.Property.FontWeight.Attach(img,
+            UI.Property.FontWeight.Attach(imp,
                 new UI.Property.Accessor<FontWeight>(doc, "FontWeight"),
                 "fontWeight",
                 v8);
 
-            UI.Property.FontStretch.Attach(img,
+            UI.Property.FontStretch.Attach(imp,
                 new UI.Property.Accessor<FontStretch>(doc, "FontStretch"),
                 "fontStretch",
                 v8);
 
-            return img;
+            return imp;
         }
     }
 
@@ -77,19 +77,19 @@ namespace valratia.plugin.net.bridge.UI
         {
             FlowDocumentScrollViewer scrollViewer = new FlowDocumentScrollViewer();
 
-            V8ObjectImp img = new V8ObjectImp(v8, scrollViewer);
-            new WPFFrameworkElement<FlowDocumentScrollViewer>(img, scrollViewer, v8);
-            new WPFControl<FlowDocumentScrollViewer>(img, scrollViewer, v8);
+            V8ObjectImp imp = new V8ObjectImp(v8, scrollViewer);
+            new WPFFrameworkElement<FlowDocumentScrollViewer>(imp, scrollViewer, v8);
+            new WPFControl<FlowDocumentScrollViewer>(imp, scrollViewer, v8);
 
             // "hscroll" and "vscroll" map to horizontal and vertical scroll bar visibility.
-            UI.Property.ScrollBarVisibility.Attach(img,
+            UI.Property.ScrollBarVisibility.Attach(imp,
                 new UI.Property.Accessor<ScrollBarVisibility>(scrollViewer, "HorizontalScrollBarVisibility"),
                 "hscroll");
-            UI.Property.ScrollBarVisibility.Attach(img,
+            UI.Property.ScrollBarVisibility.Attach(imp,
                 new UI.Property.Accessor<ScrollBarVisibility>(scrollViewer, "VerticalScrollBarVisibility"),
                 "vscroll");
 
-            img.Property("document",
+            imp.Property("document",
                 new V8ObjectImp.getter(() =>
                 {
                     // Reuses the wrapper found for the current document; otherwise a new wrapper
@@ -121,7 +121,7 @@ namespace valratia.plugin.net.bridge.UI
                     }
                 }));
               
-            return img;
+            return imp;
         }
     }
 }

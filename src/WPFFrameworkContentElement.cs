@@ -17,13 +17,13 @@ namespace valratia.plugin.net.bridge.UI
                 new V8ObjectImp.getter(() =>
                 {
                     object dp = e.ToolTip;
-                    V8ObjectImp img = V8ObjectAttached.Get(dp as DependencyObject);
-                    if (img == null)
+                    V8ObjectImp imp = V8ObjectAttached.Get(dp as DependencyObject);
+                    if (imp == null)
                     {
-                        img = new V8ObjectImp(v8, dp);
+                        imp = new V8ObjectImp(v8, dp);
                     }
 
-                    return img;
+                    return imp;
                 }),
                 new V8ObjectImp.setter((object t) =>
                 {
@@ -31,10 +31,10 @@ namespace valratia.plugin.net.bridge.UI
                     // is stored as given. Null leaves the tooltip unchanged.
                     try
                     {
-                        V8ObjectImp img = (V8ObjectImp)t;
-                        if (img != null)
+                        V8ObjectImp imp = (V8ObjectImp)t;
+                        if (imp != null)
                         {
-                            e.ToolTip = img.GetHolder();
+                            e.ToolTip = imp.GetHolder();
                         }
                     }
                     catch (Exception)
@@ -47,13 +47,13 @@ namespace valratia.plugin.net.bridge.UI
                 new V8ObjectImp.getter(() =>
                 {
                     DependencyObject dp = e.ContextMenu;
-                    V8ObjectImp img = V8ObjectAttached.Get(dp);
-                    if (img == null)
+                    V8ObjectImp imp = V8ObjectAttached.Get(dp);
+                    if (imp == null)
                     {
-                        img = new V8ObjectImp(v8, dp);
+                        imp = new V8ObjectImp(v8, dp);
                     }
 
-                    return img;
+                    return imp;
                 }),
                 new V8ObjectImp.setter((object t) =>
                 {
@@ -61,10 +61,10 @@ namespace valratia.plugin.net.bridge.UI
                     // ContextMenu, or the cast throws out of the setter.
                     try
                     {
-                        V8ObjectImp img = (V8ObjectImp)t;
-                        if (img != null)
+                        V8ObjectImp imp = (V8ObjectImp)t;
+                        if (imp != null)
                         {
-                            e.ContextMenu = (ContextMenu)img.GetHolder();
+                            e.ContextMenu = (ContextMenu)imp.GetHolder();
                         }
                     }
                     catch (Exception)

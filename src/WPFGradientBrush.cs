@@ -121,16 +121,16 @@ namespace valratia.plugin.net.bridge.UI
         public static V8ObjectImp Create(V8 v8)
         {
             LinearGradientBrush lgb = new LinearGradientBrush();
-            V8ObjectImp img = new V8ObjectImp(v8, lgb);
-            new WPFGradientBrush<LinearGradientBrush>(img, lgb, v8);
+            V8ObjectImp imp = new V8ObjectImp(v8, lgb);
+            new WPFGradientBrush<LinearGradientBrush>(imp, lgb, v8);
 
-            UI.Property.GradientPoint.Attach(img,
+            UI.Property.GradientPoint.Attach(imp,
                 new UI.Property.Accessor<Point>(lgb, "EndPoint"), "end", v8);
 
-            UI.Property.GradientPoint.Attach(img,
+            UI.Property.GradientPoint.Attach(imp,
                 new UI.Property.Accessor<Point>(lgb, "StartPoint"), "start", v8);
 
-            return img;
+            return imp;
         }
     }
 
@@ -143,26 +143,26 @@ namespace valratia.plugin.net.bridge.UI
         public static V8ObjectImp Create(V8 v8)
         {
             RadialGradientBrush gradient = new RadialGradientBrush();
-            V8ObjectImp img = new V8ObjectImp(v8, gradient);
-            new WPFGradientBrush<RadialGradientBrush>(img, gradient, v8);
+            V8ObjectImp imp = new V8ObjectImp(v8, gradient);
+            new WPFGradientBrush<RadialGradientBrush>(imp, gradient, v8);
 
-            UI.Property.GradientPoint.Attach(img,
+            UI.Property.GradientPoint.Attach(imp,
                 new UI.Property.Accessor<Point>(gradient, "Center"), "center", v8);
 
-            UI.Property.GradientPoint.Attach(img,
+            UI.Property.GradientPoint.Attach(imp,
                 new UI.Property.Accessor<Point>(gradient, "GradientOrigin"), "origin", v8);
 
             // In relative mode, a radius of 0.5 reaches from the centre to the edge of the painted
             // area.
-            img.Property("radiusX",
+            imp.Property("radiusX",
                 new V8ObjectImp.getter(() => { return gradient.RadiusX; }),
                 new V8ObjectImp.setter((object r) => { gradient.RadiusX = Convert.ToDouble(r); }));
 
-            img.Property("radiusY",
+            imp.Property("radiusY",
                 new V8ObjectImp.getter(() => { return gradient.RadiusY; }),
                 new V8ObjectImp.setter((object r) => { gradient.RadiusY = Convert.ToDouble(r); }));
 
-            return img;
+            return imp;
         }
     }
 
@@ -171,19 +171,19 @@ namespace valratia.plugin.net.bridge.UI
         public static V8ObjectImp Create(V8 v8)
         {
             GradientStop stop = new GradientStop();
-            V8ObjectImp img = new V8ObjectImp(v8, stop);
+            V8ObjectImp imp = new V8ObjectImp(v8, stop);
 
             // Accepts named colours or hex strings, and an unrecognised string throws. The getter
             // returns #AARRGGBB, so "Red" reads back as "#FFFF0000".
-            img.Property("color",
+            imp.Property("color",
                 new V8ObjectImp.getter(() => { return stop.Color.ToString(); }),
                 new V8ObjectImp.setter((object cl) => { stop.Color = (Color)ColorConverter.ConvertFromString(cl.ToString()); }));
 
-            img.Property("offset",
+            imp.Property("offset",
                 new V8ObjectImp.getter(() => { return stop.Offset; }),
                 new V8ObjectImp.setter((object v) => { stop.Offset = Convert.ToDouble(v); }));
 
-            return img;
+            return imp;
         }
     }
 }

@@ -12,13 +12,13 @@ namespace valratia.plugin.net.bridge.UI
         public static V8ObjectImp Create(V8 v8)
         {
             GridSplitter splitter = new GridSplitter();
-            V8ObjectImp img = new V8ObjectImp(v8, splitter);
-            new WPFFrameworkElement<GridSplitter>(img, splitter, v8);
-            new WPFControl<GridSplitter>(img, splitter, v8);
+            V8ObjectImp imp = new V8ObjectImp(v8, splitter);
+            new WPFFrameworkElement<GridSplitter>(imp, splitter, v8);
+            new WPFControl<GridSplitter>(imp, splitter, v8);
 
             // The names are the enum names with a lowercase first letter. The getter and setter
             // share this set, matching is case-sensitive, and unrecognised strings are ignored.
-            img.Property("resizeBehavior",
+            imp.Property("resizeBehavior",
                 new V8ObjectImp.getter(() =>
                 { 
                     switch(splitter.ResizeBehavior)
@@ -46,7 +46,7 @@ namespace valratia.plugin.net.bridge.UI
 
             // "auto" chooses between rows and columns from the splitter's alignment and size.
             // Unrecognised strings are ignored.
-            img.Property("resizeDirection",
+            imp.Property("resizeDirection",
                 new V8ObjectImp.getter(() =>
                 { 
                     switch(splitter.ResizeDirection)
@@ -69,7 +69,7 @@ namespace valratia.plugin.net.bridge.UI
             );
 
 
-            return img;
+            return imp;
         }
     }
 }

@@ -15,13 +15,13 @@ namespace valratia.plugin.net.bridge.UI
                     // Returns the existing wrapper of the header object, or a new one built around
                     // it.
                     object dp = e.Header;
-                    V8ObjectImp img = V8ObjectAttached.Get(dp as DependencyObject);
-                    if (img == null)
+                    V8ObjectImp imp = V8ObjectAttached.Get(dp as DependencyObject);
+                    if (imp == null)
                     {
-                        img = new V8ObjectImp(v8, dp);
+                        imp = new V8ObjectImp(v8, dp);
                     }
 
-                    return img;
+                    return imp;
                 }),
                 new V8ObjectImp.setter((object t) =>
                 {
@@ -29,10 +29,10 @@ namespace valratia.plugin.net.bridge.UI
                     // given. Null leaves the header unchanged.
                     try
                     {
-                        V8ObjectImp img = (V8ObjectImp)t;
-                        if (img != null)
+                        V8ObjectImp imp = (V8ObjectImp)t;
+                        if (imp != null)
                         {
-                            e.Header = img.GetHolder();
+                            e.Header = imp.GetHolder();
                         }
                     }
                     catch (Exception)

@@ -22,15 +22,15 @@ namespace valratia.plugin.net.bridge.UI
         public static V8ObjectImp Create(V8 v8)
         {
             Hyperlink hyper = new Hyperlink();
-            V8ObjectImp img = new V8ObjectImp(v8, hyper);
+            V8ObjectImp imp = new V8ObjectImp(v8, hyper);
 
 
-            new WPFTextElement<Hyperlink>(img, hyper, v8);
-            new WPFContentElement<Hyperlink>(img, hyper, v8);
-            UI.Property.Collection<Inline>.Attach(img, hyper.Inlines, "inlines", v8);
+            new WPFTextElement<Hyperlink>(imp, hyper, v8);
+            new WPFContentElement<Hyperlink>(imp, hyper, v8);
+            UI.Property.Collection<Inline>.Attach(imp, hyper.Inlines, "inlines", v8);
 
             // new Uri(string) needs an absolute URI; a relative one throws.
-            img.Property("uri",
+            imp.Property("uri",
                 new V8ObjectImp.getter(() => { return hyper.NavigateUri == null ? null : hyper.NavigateUri.ToString(); }),
                 new V8ObjectImp.setter((object t) => { hyper.NavigateUri = new Uri(t.ToString()); }));
 
@@ -39,12 +39,12 @@ namespace valratia.plugin.net.bridge.UI
             hyper.RequestNavigate +=
                          new RequestNavigateEventHandler((sender, e) =>
                          {
-                             img.CallMethod(
+                             imp.CallMethod(
                                  "clicked",
                                  new object[]{ e.Uri.ToString(), e.Target });
                          });
 
-            img.Property("style",
+            imp.Property("style",
                 new V8ObjectImp.getter(() => { return hyper.Style; }),
                 new V8ObjectImp.setter((object d) =>
                 {
@@ -64,7 +64,7 @@ namespace valratia.plugin.net.bridge.UI
                     }
                 }));
 
-            return img;
+            return imp;
         }
     }
 }
