@@ -354,7 +354,7 @@ namespace valratia.plugin.net.bridge.UI
 
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && dialog.FileName != "")
                 {
-                    FileStream file = (FileStream)dialog.OpenFile();
+                    Stream file = dialog.OpenFile();
                     System.Windows.Controls.RichTextBox rtfBox = new System.Windows.Controls.RichTextBox();
                     try
                     {
@@ -372,12 +372,12 @@ namespace valratia.plugin.net.bridge.UI
                     switch (dialog.FilterIndex)
                     {
                         case 1:
-                            byte[] toRead = new UTF8Encoding(true).GetBytes(str.ToString());
-                            file.Write(toRead, 0, toRead.Length);
+                            byte[] rtfBytes = new UTF8Encoding(true).GetBytes(str.ToString());
+                            file.Write(rtfBytes, 0, rtfBytes.Length);
                             break;
                         case 2:
-                            byte[] toRT = new UTF8Encoding(true).GetBytes(rtfBox.Selection.Text.ToString());
-                            file.Write(toRT, 0, toRT.Length);
+                            byte[] textBytes = new UTF8Encoding(true).GetBytes(rtfBox.Selection.Text);
+                            file.Write(textBytes, 0, textBytes.Length);
                             break;
                     }
                     file.Close();
@@ -396,25 +396,25 @@ namespace valratia.plugin.net.bridge.UI
                 dialog.Document.BeginPrint += new PrintEventHandler(PrintBegin);
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    System.Windows.Forms.RichTextBox rtfBox1 = new System.Windows.Forms.RichTextBox();
+                    System.Windows.Forms.RichTextBox printBox = new System.Windows.Forms.RichTextBox();
                     try
                     {
                         MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(str.ToString()));
                         // If the string is not RTF, LoadFile throws and the text is loaded as
                         // plain text.
-                        rtfBox1.LoadFile(ms, System.Windows.Forms.RichTextBoxStreamType.RichText);
+                        printBox.LoadFile(ms, System.Windows.Forms.RichTextBoxStreamType.RichText);
                     }
                     catch (Exception)
                     {
-                        rtfBox1.Text = str.ToString();
+                        printBox.Text = str.ToString();
                     }
                     // Selecting everything makes SelectedText.Length the total character count
                     // that PrintPage uses as its end.
-                    rtfBox1.SelectAll();
+                    printBox.SelectAll();
                     // Assigned only after the user confirms, so a cancelled dialog leaves any
                     // earlier box in place. A replaced box is disposed to free its window handle.
                     if (rtfBox != null) rtfBox.Dispose();
-                    rtfBox = rtfBox1;
+                    rtfBox = printBox;
                     dialog.Document.Print();
                 }
                 
@@ -482,19 +482,15 @@ namespace valratia.plugin.net.bridge.UI
             // text.
             fmt.chrg.cpMax = rtfBox.SelectedText.Length;
             fmt.chrg.cpMin = currentPrintedCharacter;
-            IntPtr fmtPtr = IntPtr.Zero;
-            IntPtr formattedPointer = IntPtr.Zero;
-            // A nonzero wParam tells the control to render, not only to measure.
-            fmtPtr = new IntPtr(1);
-            formattedPointer = IntPtr.Zero;
             // The structure is copied to unmanaged memory because the message takes a pointer. The
             // block is freed right after the call.
-            formattedPointer = Marshal.AllocCoTaskMem(Marshal.SizeOf(fmt));
+            IntPtr formattedPointer = Marshal.AllocCoTaskMem(Marshal.SizeOf(fmt));
             Marshal.StructureToPtr(fmt, formattedPointer, false);
-            fmtPtr = SendMessage(rtfBox.Handle, EM_FORMATRANGE, fmtPtr, formattedPointer);
+            // A nonzero wParam tells the control to render, not only to measure.
+            IntPtr nextCharacter = SendMessage(rtfBox.Handle, EM_FORMATRANGE, new IntPtr(1), formattedPointer);
             // The message returns the index of the first character that did not fit, so this
             // page's end becomes the next page's start.
-            currentPrintedCharacter = fmtPtr.ToInt32();
+            currentPrintedCharacter = nextCharacter.ToInt32();
             Marshal.FreeCoTaskMem(formattedPointer);
             // The HDC must be released before the Graphics object is used again or disposed by the
             // print framework.

@@ -95,8 +95,8 @@ namespace valratia.plugin.net.bridge.UI
             V8ObjectImp v8o = (V8ObjectImp)img;
             if (v8o != null)
             {
-                System.Windows.Controls.Image image;
-                if ((image = (System.Windows.Controls.Image)v8o.GetHolder()) != null)
+                System.Windows.Controls.Image image = (System.Windows.Controls.Image)v8o.GetHolder();
+                if (image != null)
                 {
                     ib.ImageSource = image.Source;
                     return o;
@@ -111,8 +111,8 @@ namespace valratia.plugin.net.bridge.UI
                 V8ObjectImp v8image = (V8ObjectImp)i;
                 if (v8image != null)
                 {
-                    System.Windows.Controls.Image image;
-                    if ((image = (System.Windows.Controls.Image)v8image.GetHolder()) != null)
+                    System.Windows.Controls.Image image = (System.Windows.Controls.Image)v8image.GetHolder();
+                    if (image != null)
                     {
                         ib.ImageSource = image.Source;
                     }

@@ -23,7 +23,7 @@ namespace valratia.plugin.net.bridge.UI
             // The uri must be absolute, since a bitmap is created from it directly.
             obj.Property("uri",
                 new V8ObjectImp.getter(() => { return img.Source == null ? null : img.Source.ToString(); }),
-                new V8ObjectImp.setter((object u) => { img.Source = (ImageSource)new BitmapImage(new Uri(u.ToString())); }));
+                new V8ObjectImp.setter((object u) => { img.Source = new BitmapImage(new Uri(u.ToString())); }));
 
             UI.Property.Stretch.Attach(obj, new UI.Property.Accessor<Stretch>(img, "Stretch"), "stretch", v8);
 

@@ -10,8 +10,7 @@ namespace valratia.plugin.net.bridge.UI {
             new WPFShape<Polygon>(imp, polygon, v8);
             // The collection is assigned before "points" is attached, so script edits go into the
             // collection the shape actually draws.
-            var points = new PointCollection();
-            polygon.Points = points;
+            polygon.Points = new PointCollection();
             // fillRule decides how overlapping parts of the outline are filled.
             Property.FillRule.Attach(imp, new Property.Accessor<System.Windows.Media.FillRule>(polygon, "FillRule"), "fillRule");
             Property.Collection<System.Windows.Point>.Attach(imp, polygon.Points, "points", v8);

@@ -10,8 +10,7 @@ namespace valratia.plugin.net.bridge.UI {
             new WPFShape<Polyline>(imp, polyline, v8);
             // The collection is assigned before "points" is attached, so script edits go into the
             // collection the shape actually draws.
-            var points = new PointCollection();
-            polyline.Points = points;
+            polyline.Points = new PointCollection();
             // fillRule decides how overlapping areas are filled when a fill brush is set.
             Property.FillRule.Attach(imp, new Property.Accessor<System.Windows.Media.FillRule>(polyline, "FillRule"), "fillRule");
             Property.Collection<System.Windows.Point>.Attach(imp, polyline.Points, "points", v8);

@@ -29,7 +29,7 @@ namespace valratia.plugin.net.bridge.UI {
                     m_bar.Dispatcher.BeginInvoke(new Action(delegate() { 
                         m_state = state_t.completed;
                         m_bar.IsIndeterminate = false;
-                        m_bar.Maximum = Convert.ToDouble(100);
+                        m_bar.Maximum = 100;
                         m_bar.Value = 100;
                     }));
                 }
