@@ -74,9 +74,6 @@ namespace valratia.plugin.net.bridge.UI
             public int bottom;
         }
         const int WM_USER = 0x0400;
-        /// <summary>
-        /// 0x0400 + 57 = 0x0439.
-        /// </summary>
         const int EM_FORMATRANGE = WM_USER + 57;
         protected V8 m_v8;
 
@@ -99,8 +96,6 @@ namespace valratia.plugin.net.bridge.UI
 
             ui.Method("SetGridColumn", (Object c, Object n) => WPFGrid.SetColumn(c, n));
 
-            // The first lambda declares its parameters as Object; the later two-argument lambdas
-            // are written without parameter types.
             ui.Method("SetGridRow", (c, n) => WPFGrid.SetRow(c, n));
 
             ui.Method("SetGridColumnSpan", (c, n) => WPFGrid.SetColumnSpan(c, n));

@@ -1,13 +1,7 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFAnchoredBlock
-    /// </summary>
     public class WPFAnchoredBlock<T> where T : System.Windows.Documents.AnchoredBlock
     {
-        /// <summary>
-        /// WPFAnchoredBlock
-        /// </summary>
         public WPFAnchoredBlock(V8ObjectImp o, T e, V8 v8)
         {
             // Exposes the nested block list to scripts as the collection "blocks", next to the

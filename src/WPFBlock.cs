@@ -1,13 +1,7 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFBlock
-    /// </summary>
     public class WPFBlock<T> where T : System.Windows.Documents.Block
     {
-        /// <summary>
-        /// WPFBlock
-        /// </summary>
         public WPFBlock(V8ObjectImp o, T e, V8 v8)
         {
             o.Property("lineHeight", () =>

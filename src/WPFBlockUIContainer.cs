@@ -1,13 +1,7 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFBlockUIContainer
-    /// </summary>
     public class WPFBlockUIContainer
     {
-        /// <summary>
-        /// Create
-        /// </summary>
         public static V8ObjectImp Create(V8 v8)
         {
             System.Windows.Documents.BlockUIContainer e = new System.Windows.Documents.BlockUIContainer();

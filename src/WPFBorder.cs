@@ -1,18 +1,9 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFBorder
-    /// </summary>
     public class WPFBorder
     {
-        /// <summary>
-        /// m_v8
-        /// </summary>
         protected V8 m_v8;
 
-        /// <summary>
-        /// Create
-        /// </summary>
         public static V8ObjectImp Create(V8 v8)
         {
             System.Windows.Controls.Border b = new System.Windows.Controls.Border();

@@ -1,13 +1,7 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFBrush
-    /// </summary>
     public class WPFBrush
     {
-        /// <summary>
-        /// WPFBrush
-        /// </summary>
         public WPFBrush(V8ObjectImp o, System.Windows.Media.Brush e, V8 v8)
         {
             o.Property("opacity", () =>
@@ -19,9 +13,6 @@ namespace valratia.plugin.net.bridge.UI
             });
         }
 
-        /// <summary>
-        /// MakeBrush
-        /// </summary>
         public static System.Windows.Media.Brush MakeBrush(object b)
         {
             // A wrapped brush gives back the Brush it holds, and null gives null. Any other value
@@ -42,9 +33,6 @@ namespace valratia.plugin.net.bridge.UI
             return null;
         }
 
-        /// <summary>
-        /// MakeBrush
-        /// </summary>
         public static V8ObjectImp MakeBrush(System.Windows.Media.Brush br, V8 v8)
         {
             // Reuses the script object already attached to the brush, so repeated reads return the
@@ -57,9 +45,6 @@ namespace valratia.plugin.net.bridge.UI
             return obj;
         }
 
-        /// <summary>
-        /// Solid
-        /// </summary>
         public static V8ObjectImp Solid(object c, V8 v8)
         {
             System.Windows.Media.SolidColorBrush b = new System.Windows.Media.SolidColorBrush();
@@ -82,9 +67,6 @@ namespace valratia.plugin.net.bridge.UI
             return o;
         }
 
-        /// <summary>
-        /// Image
-        /// </summary>
         public static V8ObjectImp Image(object img, V8 v8)
         {
             System.Windows.Media.ImageBrush ib = new System.Windows.Media.ImageBrush();

@@ -1,13 +1,7 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFButton
-    /// </summary>
     public class WPFButton
     {
-        /// <summary>
-        /// m_v8
-        /// </summary>
         protected V8 m_v8;
         /// <summary>
         /// The flat style is read once, from the s_flatStyle resource of a WPFFlatButton created
@@ -16,9 +10,6 @@ namespace valratia.plugin.net.bridge.UI
         private static System.Windows.Style m_flat_style = (System.Windows.Style)new WPFFlatButton().Resources["s_flatStyle"];
         private static System.Windows.Style m_default_style = null;
 
-        /// <summary>
-        /// Create
-        /// </summary>
         public static V8ObjectImp Create(V8 v8)
         {
             System.Windows.Controls.Button btn = new System.Windows.Controls.Button();

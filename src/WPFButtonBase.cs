@@ -1,13 +1,7 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFButtonBase
-    /// </summary>
     public class WPFButtonBase<T> where T : System.Windows.Controls.Primitives.ButtonBase
     {
-        /// <summary>
-        /// WPFButtonBase
-        /// </summary>
         public WPFButtonBase(V8ObjectImp obj, T e, V8 v8)
         {
             obj.Property("command", () =>

@@ -1,18 +1,9 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFCanvas
-    /// </summary>
     public class WPFCanvas
     {
-        /// <summary>
-        /// m_v8
-        /// </summary>
         protected V8 m_v8;
 
-        /// <summary>
-        /// Create
-        /// </summary>
         public static V8ObjectImp Create(V8 v8)
         {
             // A canvas gets only the framework element and panel members. Child positions are set
@@ -24,9 +15,6 @@ namespace valratia.plugin.net.bridge.UI
             return o;
         }
 
-        /// <summary>
-        /// SetTop
-        /// </summary>
         public static object SetTop(object c, object n)
         {
             // c must be a wrapped UIElement, and null is ignored. n goes through Convert.ToInt32,
@@ -43,9 +31,6 @@ namespace valratia.plugin.net.bridge.UI
             return null;
         }
 
-        /// <summary>
-        /// SetBottom
-        /// </summary>
         public static object SetBottom(object c, object n)
         {
             // Same rules as SetTop, applied to the bottom offset.
@@ -61,9 +46,6 @@ namespace valratia.plugin.net.bridge.UI
             return null;
         }
 
-        /// <summary>
-        /// SetLeft
-        /// </summary>
         public static object SetLeft(object c, object n)
         {
             // Same rules as SetTop, applied to the left offset.
@@ -79,9 +61,6 @@ namespace valratia.plugin.net.bridge.UI
             return null;
         }
 
-        /// <summary>
-        /// SetRight
-        /// </summary>
         public static object SetRight(object c, object n)
         {
             // Same rules as SetTop, applied to the right offset.

@@ -1,18 +1,9 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFCheckBox
-    /// </summary>
     public class WPFCheckBox
     {
-        /// <summary>
-        /// m_v8
-        /// </summary>
         protected V8 m_v8;
 
-        /// <summary>
-        /// Create
-        /// </summary>
         public static V8ObjectImp Create(V8 v8)
         {
             // A check box also gets the button-base members, so scripts receive clicked calls just

@@ -1,18 +1,9 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFComboBox
-    /// </summary>
     public class WPFComboBox
     {
-        /// <summary>
-        /// m_v8
-        /// </summary>
         protected V8 m_v8;
 
-        /// <summary>
-        /// Create
-        /// </summary>
         public static V8ObjectImp Create(V8 v8)
         {
             System.Windows.Controls.ComboBox cb = new System.Windows.Controls.ComboBox();

@@ -1,18 +1,9 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFComboBoxItem
-    /// </summary>
     public class WPFComboBoxItem
     {
-        /// <summary>
-        /// m_v8
-        /// </summary>
         protected V8 m_v8;
 
-        /// <summary>
-        /// Create
-        /// </summary>
         public static V8ObjectImp Create(V8 v8)
         {
             // An item gets only the framework element, control and content members. Its content

@@ -1,13 +1,7 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFContentControl
-    /// </summary>
     public class WPFContentControl<T> where T : System.Windows.Controls.ContentControl
     {
-        /// <summary>
-        /// WPFContentControl
-        /// </summary>
         public WPFContentControl(V8ObjectImp obj, T e, V8 v8)
         {
             // Reading returns the content's attached script object when one exists, and otherwise

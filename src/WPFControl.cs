@@ -1,13 +1,7 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFControl
-    /// </summary>
     public class WPFControl<T> where T : System.Windows.Controls.Control
     {
-        /// <summary>
-        /// WPFControl
-        /// </summary>
         public WPFControl(V8ObjectImp o, T e, V8 v8)
         {
             // The brush members accept a wrapped brush or a colour string, as handled by

@@ -1,13 +1,7 @@
 namespace valratia.plugin.net.bridge.UI
 {
-    /// <summary>
-    /// WPFDispatcherTimer
-    /// </summary>
     public class WPFDispatcherTimer
     {
-        /// <summary>
-        /// Create
-        /// </summary>
         public static V8ObjectImp Create(V8 v8)
         {
             // The timer is bound to InitUI.dispatcher at Normal priority, so tick callbacks run on

@@ -20,7 +20,6 @@ namespace valratia.plugin.net.bridge.UI
             new WPFFrameworkContentElement<Floater>(imp, floater, v8);
             new WPFInline<Floater>(imp, floater, v8);
 
-            // The property name is passed as a string, so the compiler will not catch a rename.
             UI.Property.HorizontalAlignment.Attach(imp,
                 new UI.Property.Accessor<HorizontalAlignment>(floater, "HorizontalAlignment"),
                 "horizontalAlignment");
